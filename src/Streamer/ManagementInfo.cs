@@ -1,0 +1,124 @@
+using System;
+using System.Windows.Forms;
+using System.Security;
+using System.Collections.Generic;
+using System.Management;
+
+namespace Streamer
+{
+  class ManagementInfo
+  {
+
+    /// <summary>
+    /// Lists the text inside the first pair of brackets of each Plug and Play entity whose path
+    /// contains FTDIBUS, such as a port name.
+    /// </summary>
+    public List<string> GetFtdiComInfo()
+    {
+      // This disk drive query is replaced before its results are read.
+      ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * from Win32_DiskDrive");
+      ManagementObjectCollection coll = searcher.Get(); ManagementObject disk;
+      ManagementObjectCollection.ManagementObjectEnumerator collEnum = coll.GetEnumerator();
+      searcher = new ManagementObjectSearcher("Select * from Win32_PnPEntity");
+      coll = searcher.Get(); collEnum = coll.GetEnumerator();
+      List<string> list = new List<string>();
+
+      while (collEnum.MoveNext())
+      {
+        disk = (ManagementObject)collEnum.Current;
+        string diskInfo = disk.ToString();
+
+        string name = disk.GetPropertyValue("Name").ToString();
+        if (diskInfo.Contains("FTDIBUS"))
+        {
+          diskInfo = disk.GetPropertyValue("Name").ToString();
+          string s = "(";
+          string t = ")";
+          string i = diskInfo;
+          string[] result;
+          // Split on both brackets makes element 1 the text inside the first "(...)"; a name
+          // without brackets has no element 1 and throws.
+          result = i.Split(s[0], t[0]);
+
+          list.Add(result[1]);
+        }
+      }
+      return list;
+    }
+
+
+    /// <summary>
+    /// Lists serial port device ids first, then adds the names in brackets from ESU-400 Plug and
+    /// Play entries, so a port can appear twice.
+    /// </summary>
+    public List<string> GetCOMInfo()
+    {
+      ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * from Win32_SerialPort");
+      ManagementObjectCollection coll = searcher.Get(); ManagementObject disk;
+      ManagementObjectCollection.ManagementObjectEnumerator collEnum = coll.GetEnumerator();
+      List<string> list = new List<string>();
+
+      while (collEnum.MoveNext())
+      {
+        disk = (ManagementObject)collEnum.Current;
+        list.Add(disk.GetPropertyValue("DeviceID").ToString());
+      }
+
+      searcher = new ManagementObjectSearcher("Select * from Win32_PnPEntity");
+      coll = searcher.Get(); collEnum = coll.GetEnumerator();
+      while (collEnum.MoveNext())
+      {
+        disk = (ManagementObject)collEnum.Current;
+        string diskInfo = disk.ToString();
+
+        if (diskInfo.Contains("ESU-400"))
+        {
+          PropertyDataCollection moCollection1 = disk.Properties;
+          diskInfo = (string)disk.GetPropertyValue("Name");
+          string s = "(";
+          string t = ")";
+          string i = diskInfo;
+          string[] result;
+          result = i.Split(s[0], t[0]);
+
+          list.Add(result[1]);
+        }
+      }
+
+      return list;
+    }
+
+    /// <summary>
+    /// Same FTDIBUS scan as GetFtdiComInfo; the USB controller query is replaced before its results
+    /// are read.
+    /// </summary>
+    public List<string> GetManagementInfo()
+    {
+      ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * from Win32_USBControllerDevice");
+      ManagementObjectCollection coll = searcher.Get(); ManagementObject disk;
+      ManagementObjectCollection.ManagementObjectEnumerator collEnum = coll.GetEnumerator();
+      searcher = new ManagementObjectSearcher("Select * from Win32_PnPEntity");
+      coll = searcher.Get(); collEnum = coll.GetEnumerator();
+      List<string> list = new List<string>();
+
+      while (collEnum.MoveNext())
+      {
+        disk = (ManagementObject)collEnum.Current;
+        string diskInfo = disk.ToString();
+        if (diskInfo.Contains("FTDIBUS"))
+        {
+          diskInfo = disk.GetPropertyValue("Name").ToString();
+          string s = "(";
+          string t = ")";
+          string i = diskInfo;
+          string[] result;
+          result = i.Split(s[0], t[0]);
+
+          list.Add(result[1]);
+        }
+      }
+
+      return list;
+    }
+  }
+}
