@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using System.Management;
 
-using StreamerIO;
 
 namespace Streamer
 {

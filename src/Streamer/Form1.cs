@@ -293,7 +293,6 @@ namespace Streamer
 
         }
 
-        private delegate void streamer_SyncEventCallback(string s);
         private void streamer_SyncEvent(object sender, StreamerIO.SyncEventArgs e)
         {
             // The sync event arrives off the UI thread, so its text is marshalled with Invoke
@@ -333,7 +332,6 @@ namespace Streamer
             pictureBoxBars.Height = outbmp.Height;
             pictureBoxBars.Refresh();
         }
-        private delegate void streamer_PropertyChangedCallback(object sender, PropertyChangedEventArgs e);
         /// <summary>
         /// This handler is raised by StreamerIO with a whole device reply line carried in
         /// PropertyName. The reply is re-invoked onto the UI thread, trimmed of CR, LF and spaces,

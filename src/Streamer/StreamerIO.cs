@@ -664,7 +664,7 @@ namespace Streamer
     }
     /// <summary>
     /// Adds a Dispose that first disposes the port's private internalSerialStream, read by
-    /// reflection, and then runs the normal SerialPort disposal.
+    /// reflection where the runtime has it, and then runs the normal SerialPort disposal.
     /// </summary>
     class ExSerialPort : SerialPort
     {
@@ -675,6 +675,12 @@ namespace Streamer
         public ExSerialPort(string portName, int baudRate, Parity parity, int dataBits, StopBits stopBits):base(portName, baudRate, parity, dataBits, stopBits)
         {
         }
+        // Mono's ReadExisting waits ReadTimeout and throws TimeoutException on an empty buffer;
+        // .NET returns "".
+        public new string ReadExisting()
+        {
+            return BytesToRead > 0 ? base.ReadExisting() : "";
+        }
         protected override void Dispose(bool disposing)
         {
             // WORKAROUND for unmanaged handle deadlock within ThreadPool.
@@ -684,7 +690,7 @@ namespace Streamer
             // Important note: this deadlock problem is probably OS bug that is fixed 
             // only in Windows 7 according to http://support.microsoft.com/kb/2236337
 
-            Stream internalSerialStream = (Stream)typeof(SerialPort).GetField("internalSerialStream", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(this);
+            Stream internalSerialStream = (Stream)typeof(SerialPort).GetField("internalSerialStream", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(this);
 
             if (internalSerialStream != null)
             {
