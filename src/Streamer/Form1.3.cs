@@ -273,10 +273,10 @@ namespace Streamer {
         }
 
         private void textBoxTransmit_TextChanged(object sender, EventArgs e) {
-            // Nothing is sent until the text holds a CRLF, so typing builds the line and Enter
-            // sends it.
-            if (textBoxTransmit.Text.Contains("\r\n")) {
-                string s = textBoxTransmit.Text;
+            // Nothing is sent until the text holds a line break, so typing builds the line and
+            // Enter sends it. Mono ends the typed line in "\n" alone; each break goes out as CRLF.
+            if (textBoxTransmit.Text.Contains("\n")) {
+                string s = textBoxTransmit.Text.Replace("\r\n", "\n").Replace("\n", "\r\n");
                 // Only text over 252 characters is cut, to its first line and at most 252
                 // characters, plus CRLF, so at most 254 bytes go out for ASCII text. Shorter text
                 // is sent whole, including anything after the first CRLF.
