@@ -303,20 +303,19 @@ namespace Unit
 
         /// <summary>
         /// Settings as "letter fields" lines, the flash as S1 records of its 16-byte blocks that are
-        /// not erased (all 0xFF), and the logic image as its Intel HEX records.
+        /// not erased (all 0xFF), and the logic image as its Intel HEX records. What the file
+        /// lacks keeps its default, and the boot page at FC00 holds data.
         /// </summary>
         static void Load()
         {
             for (int i = 0; i < flash.Length; i++)
                 flash[i] = 0xFF;
+            for (int i = 0; i < 0x40; i++)
+                flash[0xFC00 + i] = (byte)(0x30 + i);
             foreach (string line in defaults)
                 Set(line);
             if (flashFile == null || !File.Exists(flashFile))
-            {
-                for (int i = 0; i < 0x40; i++)
-                    flash[0xFC00 + i] = (byte)(0x30 + i);
                 return;
-            }
             foreach (string line in File.ReadAllLines(flashFile))
             {
                 if (line.StartsWith(":"))
