@@ -6,6 +6,7 @@ here=$(cd "$(dirname "$0")" && pwd)
 cd "$here"
 mkdir -p stubs/bin
 gcc -shared -fPIC -O2 -Wall -o stubs/bin/libttymodem.so stubs/ttymodem.c -ldl
+gcc -shared -fPIC -O2 -Wall -o stubs/bin/libUSER32.DLL.so stubs/user32.c -lX11
 dotnet build stubs/Unit/Unit.csproj
 dotnet build tests/Streamer.Tests/Streamer.Tests.csproj
 LD_PRELOAD="$here/stubs/bin/libttymodem.so" xvfb-run -a dotnet test tests/Streamer.Tests/Streamer.Tests.csproj --no-build

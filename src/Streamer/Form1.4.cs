@@ -977,12 +977,12 @@ namespace Streamer
             {
                 Form1.RECT wrkArea = new RECT();
                 GetWorkspace(ref wrkArea);
-                // The grid is made large first so the accessibility bounds of the last cell
+                // The grid is made large first so the display bounds of the last cell
                 // reflect its full extent.
                 dataGridViewCueSheet.Width = this.Width;
                 dataGridViewCueSheet.Height = this.Height;
                 Rectangle dgr = dataGridViewCueSheet.AccessibilityObject.Bounds;
-                Rectangle dgr2 = dataGridViewCueSheet[dataGridViewCueSheet.ColumnCount - 1, dataGridViewCueSheet.RowCount - 1].AccessibilityObject.Bounds;
+                Rectangle dgr2 = dataGridViewCueSheet.RectangleToScreen(dataGridViewCueSheet.GetCellDisplayRectangle(dataGridViewCueSheet.ColumnCount - 1, dataGridViewCueSheet.RowCount - 1, false));
                 dataGridViewCueSheet.Height = dgr2.Y - dgr.Y + dgr2.Height + 1;
                 dataGridViewCueSheet.Width = dgr2.X - dgr.X + dgr2.Width + 1;
 

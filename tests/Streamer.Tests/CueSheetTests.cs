@@ -1,0 +1,175 @@
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+using Xunit;
+
+namespace Streamer.Tests
+{
+    [Collection("unit")]
+    public class CueSheetTests : IClassFixture<SessionFixture>
+    {
+        private UnitSession s;
+
+        public CueSheetTests(SessionFixture fixture)
+        {
+            s = fixture.Session;
+            s.Ui(() => s.Get<TabControl>("tabControl1").SelectedTab = s.Get<TabPage>("tabPageCueSheet"));
+        }
+
+        void Drop(string file)
+        {
+            s.Ui(() => s.Call("dataGridViewCueSheet_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { file }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy)));
+        }
+
+        string[][] Rows()
+        {
+            return s.Ui(() => s.Get<DataTable>("dtCue").Rows.Cast<DataRow>().Select(r => new[] { (string)r[0], (string)r[1], (string)r[2] }).ToArray());
+        }
+
+        string DropCues(params string[] lines)
+        {
+            string file = Path.Combine(s.Folder, "cues.txt");
+            File.WriteAllLines(file, lines);
+            Drop(file);
+            return file;
+        }
+
+        [Fact]
+        public void DroppedTextBecomesNumberedRowsAndTheGridFitsTheWindow()
+        {
+            DropCues("heading before any cue", "01:00:00:00 first", "goes on", "01:00:01:00 01:00:02:00 second",
+                "01:00:03:00 01:00:04:00 01:00:05:00 three codes");
+            Assert.Equal(new[] { new[] { "01:00:00:00", "---", "first goes on" }, new[] { "01:00:01:00", "01:00:02:00", "second" } }, Rows());
+            Assert.Equal("2", s.Ui(() => s.Get<DataGridView>("dataGridViewCueSheet").Rows[1].HeaderCell.Value));
+            Assert.Equal(s.Ui(() => s.Get<TabControl>("tabControl1").Width - 10), s.Ui(() => s.Get<DataGridView>("dataGridViewCueSheet").Width));
+        }
+
+        [Fact]
+        public void DroppedPdfBecomesRows()
+        {
+            string file = Path.Combine(s.Folder, "cues.pdf");
+            Document document = new Document();
+            PdfWriter.GetInstance(document, new FileStream(file, FileMode.Create));
+            document.Open();
+            document.Add(new Paragraph("01:00:00:00 01:00:02:10 pdf cue"));
+            document.Add(new Paragraph("continued"));
+            document.Close();
+            Drop(file);
+            Assert.Equal(new[] { new[] { "01:00:00:00", "01:00:02:10", "pdf cue continued" } }, Rows());
+        }
+
+        [Fact]
+        public void RowHeaderClickSendsTheCueAndSeveralRowsSendTriggers()
+        {
+            DropCues("01:00:00:00 first", "01:00:01:00 01:00:02:00 second", "01:00:03:00 third");
+            int mark = s.Mark();
+            s.Ui(() =>
+            {
+                DataGridView grid = s.Get<DataGridView>("dataGridViewCueSheet");
+                grid.ClearSelection();
+                grid.Rows[1].Selected = true;
+                s.Call("dataGridViewCueSheet_RowHeaderMouseClick", null, null);
+            });
+            Assert.Equal(new[] { "h 0", "f 01:00:01:00 01:00:02:00", "V second" }, s.SentAfter(mark, 3));
+            mark = s.Mark();
+            s.Ui(() =>
+            {
+                DataGridView grid = s.Get<DataGridView>("dataGridViewCueSheet");
+                grid.ClearSelection();
+                grid.Rows[0].Selected = true;
+                grid.Rows[2].Selected = true;
+                grid.Rows[1].Selected = true;
+                s.Call("dataGridViewCueSheet_RowHeaderMouseClick", null, null);
+            });
+            Assert.Equal(5, s.SentAfter(mark, 5).Count);
+            Assert.Equal("h 0", s.Sent(mark)[0]);
+            Assert.StartsWith("V ", s.Sent(mark)[2]);
+            Assert.All(s.Sent(mark).Skip(3), l => Assert.StartsWith("f ", l));
+        }
+
+        [Fact]
+        public void ClearEmptiesTheSheet()
+        {
+            DropCues("01:00:00:00 first");
+            s.Ui(() => s.Call("clearToolStripMenuItem_Click", null, System.EventArgs.Empty));
+            Assert.Empty(Rows());
+        }
+
+        [Fact]
+        public void ResizingTheWindowRefitsTheGrid()
+        {
+            DropCues("01:00:00:00 first");
+            s.Ui(() => s.Form.Size = new System.Drawing.Size(900, 600));
+            Assert.Equal(s.Ui(() => s.Get<TabControl>("tabControl1").Width - 10), s.Ui(() => s.Get<DataGridView>("dataGridViewCueSheet").Width));
+            Form1.RECT area = new Form1.RECT();
+            Form1.GetWorkspace(ref area);
+            Assert.Equal(Screen.PrimaryScreen.Bounds.Size, new System.Drawing.Size(area.Right, area.Bottom));
+        }
+
+        [Fact]
+        public void DeltaTimeIsAVariableLengthQuantity()
+        {
+            Assert.Equal(new byte[] { 0 }, (byte[])s.Call("deltaTime", 0));
+            Assert.Equal(new byte[] { 0x7F }, (byte[])s.Call("deltaTime", 127));
+            Assert.Equal(new byte[] { 0x81, 0x48 }, (byte[])s.Call("deltaTime", 200));
+            Assert.Equal(new byte[] { 0xFF, 0xFF, 0xFF, 0x7F }, (byte[])s.Call("deltaTime", 0x0FFFFFFF));
+        }
+
+        /// <summary>
+        /// Answers the save dialog that the export opens with <paramref name="path"/>.
+        /// </summary>
+        void Export(string method, string path)
+        {
+            s.Form.BeginInvoke(new System.Action(() => s.Call(method, null, System.EventArgs.Empty)));
+            Form dialog = null;
+            UnitSession.WaitFor(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != s.Form && f.Visible)) != null);
+            s.Ui(() =>
+            {
+                ComboBox name = Descendants(dialog).OfType<ComboBox>().First(c => c.Enabled && c.DropDownStyle == ComboBoxStyle.DropDown);
+                name.Text = path;
+                ((Button)dialog.AcceptButton).PerformClick();
+            });
+            UnitSession.WaitFor(() => File.Exists(path) && !dialog.Visible);
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
+        }
+
+        [Fact]
+        public void ExportsTwoCuesAsAMidiFile()
+        {
+            DropCues("01:00:01:00 abc", "01:00:02:00 01:00:03:00 d");
+            string path = Path.Combine(s.Folder, "cues.mid");
+            Export("exportMIDFileToolStripMenuItem_Click", path);
+            byte[] midi = File.ReadAllBytes(path);
+            Assert.Equal(new byte[] { 0x4d, 0x54, 0x68, 0x64, 0, 0, 0, 6, 0, 1, 0, 1, 0x25, 0x80, 0x4d, 0x54, 0x72, 0x6b }, midi.Take(18));
+            Assert.Equal(midi.Length - 22, (midi[18] << 24) | (midi[19] << 16) | (midi[20] << 8) | midi[21]);
+            int start = IndexOf(midi, new byte[] { 0x00, 0xff, 0x54, 0x05 });
+            Assert.Equal(3, midi[start + 4] >> 5);
+            Assert.Equal(new byte[] { 0x00, 0xff, 0x51, 0x03, 0x07, 0xa3, 0x14 }, midi.Skip(start + 9).Take(7));
+            byte[] cues = {
+                0x81, 0x96, 0x00, 0x90, 0x77, 0x40, 0x00, 0xf0, 0x09, 0x20, 0x01, 0x56, 0x20, 0x61, 0x62, 0x63, 0x00, 0xf7,
+                0x81, 0x96, 0x00, 0x90, 0x77, 0x40, 0x00, 0xf0, 0x07, 0x20, 0x01, 0x56, 0x20, 0x64, 0x00, 0xf7,
+                0x00, 0xff, 0x2f, 0x00 };
+            Assert.Equal(cues, midi.Skip(start + 16));
+
+            string triggers = Path.Combine(s.Folder, "triggers.mid");
+            Export("triggersOnlyToolStripMenuItem_Click", triggers);
+            Assert.Equal(new byte[] { 0x81, 0x96, 0x00, 0x90, 0x77, 0x40, 0x00, 0x81, 0x96, 0x00, 0x90, 0x77, 0x40, 0x00, 0x00, 0xff, 0x2f, 0x00 },
+                File.ReadAllBytes(triggers).Skip(start + 16));
+        }
+
+        static int IndexOf(byte[] data, byte[] part)
+        {
+            for (int i = 0; i + part.Length <= data.Length; i++)
+                if (data.Skip(i).Take(part.Length).SequenceEqual(part))
+                    return i;
+            return -1;
+        }
+    }
+}
