@@ -188,6 +188,7 @@ namespace Streamer
             this.checkBoxTestPattern = new System.Windows.Forms.CheckBox();
             this.contextMenuStripMain = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.showTcFpsDialogToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.hdmiTimingDialogToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.checkBoxShowMidiRx = new System.Windows.Forms.CheckBox();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxEndBar)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxStreamer3)).BeginInit();
@@ -2325,9 +2326,10 @@ namespace Streamer
             // contextMenuStripMain
             // 
             this.contextMenuStripMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.showTcFpsDialogToolStripMenuItem});
+            this.showTcFpsDialogToolStripMenuItem,
+            this.hdmiTimingDialogToolStripMenuItem});
             this.contextMenuStripMain.Name = "contextMenuStripMain";
-            this.contextMenuStripMain.Size = new System.Drawing.Size(161, 26);
+            this.contextMenuStripMain.Size = new System.Drawing.Size(161, 48);
             // 
             // showTcFpsDialogToolStripMenuItem
             // 
@@ -2335,6 +2337,13 @@ namespace Streamer
             this.showTcFpsDialogToolStripMenuItem.Size = new System.Drawing.Size(160, 22);
             this.showTcFpsDialogToolStripMenuItem.Text = "show tc fps dialog";
             this.showTcFpsDialogToolStripMenuItem.Click += new System.EventHandler(this.showTcFpsDialogToolStripMenuItem_Click);
+            // 
+            // hdmiTimingDialogToolStripMenuItem
+            // 
+            this.hdmiTimingDialogToolStripMenuItem.Name = "hdmiTimingDialogToolStripMenuItem";
+            this.hdmiTimingDialogToolStripMenuItem.Size = new System.Drawing.Size(160, 22);
+            this.hdmiTimingDialogToolStripMenuItem.Text = "hdmi timing dialog";
+            this.hdmiTimingDialogToolStripMenuItem.Click += new System.EventHandler(this.hdmiTimingDialogToolStripMenuItem_Click);
             // 
             // checkBoxShowMidiRx
             // 

@@ -186,6 +186,7 @@ namespace Streamer
         private Button buttonStreamerReadback;
         private ContextMenuStrip contextMenuStripMain;
         private ToolStripMenuItem showTcFpsDialogToolStripMenuItem;
+        private ToolStripMenuItem hdmiTimingDialogToolStripMenuItem;
         private GroupBox groupBoxLtcList;
         private CheckBox checkBoxBlackCueBlack;
         private CheckBox checkBoxPictureWhenStopped;
