@@ -1,0 +1,97 @@
+using System.Linq;
+using System.Windows.Forms;
+using deGenerator;
+using Xunit;
+
+namespace Streamer.Tests
+{
+    [Collection("unit")]
+    public class DialogTests : IClassFixture<SessionFixture>
+    {
+        private UnitSession s;
+
+        public DialogTests(SessionFixture fixture)
+        {
+            s = fixture.Session;
+        }
+
+        /// <summary>
+        /// Opens a dialog from the main window's context menu and returns it once it shows.
+        /// </summary>
+        T Open<T>(string menuItem) where T : Form
+        {
+            s.Form.BeginInvoke(new System.Action(() => s.Get<ToolStripMenuItem>(menuItem).PerformClick()));
+            T dialog = null;
+            UnitSession.WaitFor(() => (dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)) != null);
+            return dialog;
+        }
+
+        static T Field<T>(Form form, string name)
+        {
+            return (T)form.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+        }
+
+        static string[] Boxes(Form form, params string[] names)
+        {
+            return (string[])form.Invoke(new System.Func<string[]>(() => names.Select(n => Field<TextBox>(form, n).Text).ToArray()));
+        }
+
+        static void Click(Form form, string button)
+        {
+            form.Invoke(new System.Action(() => Field<Button>(form, button).PerformClick()));
+        }
+
+        [Fact]
+        public void HdmiTimingTablesAndValuesConvertBothWays()
+        {
+            FormDeGenerator dialog = Open<FormDeGenerator>("hdmiTimingDialogToolStripMenuItem");
+            dialog.Invoke(new System.Action(() =>
+            {
+                Field<TextBox>(dialog, "textBoxTable33").Text = "{0x25,0x14,0x2f,0x00,0x21,0xc0}";
+                Field<TextBox>(dialog, "textBoxTable35").Text = "{0x16,0x02,0xc0,0x10,0x05,0x7}";
+                Field<TextBox>(dialog, "textBoxMsb").Text = "{0x00,0x00}";
+            }));
+            Click(dialog, "buttonTable33ToInt");
+            Assert.Equal(new[] { "148", "20", "1", "1920", "540" }, Boxes(dialog, "textBoxHsyncDelay", "textBoxVsyncDelay", "textBoxInterlaceOffset", "textBoxActiveWidth", "textBoxActiveHeight"));
+            Click(dialog, "buttonTable35ToInt");
+            Assert.Equal(new[] { "88", "44", "4", "5", "0x7" }, Boxes(dialog, "textBoxHsyncPlacement", "textBoxHsyncDuration", "textBoxVsyncPlacement", "textBoxVsyncDuration", "textBox0x17_6_5"));
+            dialog.Invoke(new System.Action(() =>
+            {
+                Field<TextBox>(dialog, "textBoxTable33").Text = "";
+                Field<TextBox>(dialog, "textBoxTable35").Text = "";
+                Field<TextBox>(dialog, "textBoxMsb").Text = "";
+            }));
+            Click(dialog, "buttonIntToTable33");
+            Assert.Equal(new[] { "{0x25,0x14,0x2f,0x00,0x21,0xc0}", "{0x16,0x02,0xc0,0x10,0x05,0x7}", "{0x00,0x00}" }, Boxes(dialog, "textBoxTable33", "textBoxTable35", "textBoxMsb"));
+
+            dialog.Invoke(new System.Action(() => Field<TextBox>(dialog, "textBoxTable33").Text = "{0x25,0x14}"));
+            dialog.BeginInvoke(new System.Action(() => Field<Button>(dialog, "buttonTable33ToInt").PerformClick()));
+            Form box = null;
+            UnitSession.WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != s.Form && f != dialog && f.Visible)) != null);
+            string text = (string)box.Invoke(new System.Func<string>(() => string.Join("|", box.GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box)))));
+            box.Invoke(new System.Action(() => box.Close()));
+            Assert.Contains("not enough arguments", text);
+            Assert.Equal("148", Boxes(dialog, "textBoxHsyncDelay")[0]);
+            dialog.Invoke(new System.Action(() => dialog.Close()));
+        }
+
+        [Fact]
+        public void TcRateFollowsItsButtonsAndStartsAt30EachTime()
+        {
+            FormTcRate dialog = Open<FormTcRate>("showTcFpsDialogToolStripMenuItem");
+            foreach (var pick in new[] { new { button = "radioButton24", rate = TCTYPE.TC24 }, new { button = "radioButton25", rate = TCTYPE.TC25 },
+                new { button = "radioButtonDf", rate = TCTYPE.TCDF }, new { button = "radioButton30", rate = TCTYPE.TC30 }, new { button = "radioButton24", rate = TCTYPE.TC24 } })
+            {
+                dialog.Invoke(new System.Action(() => Field<RadioButton>(dialog, pick.button).Checked = true));
+                Assert.Equal(pick.rate, dialog.tctype);
+            }
+            Click(dialog, "buttonOk");
+            UnitSession.WaitFor(() => !dialog.Visible);
+            FormTcRate again = Open<FormTcRate>("showTcFpsDialogToolStripMenuItem");
+            Assert.True((bool)again.Invoke(new System.Func<bool>(() => Field<RadioButton>(again, "radioButton30").Checked)));
+            Assert.Equal(TCTYPE.TC30, again.tctype);
+            Click(again, "buttonOk");
+        }
+    }
+}
