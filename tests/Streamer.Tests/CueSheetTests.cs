@@ -124,8 +124,7 @@ namespace Streamer.Tests
         void Export(string method, string path)
         {
             s.Form.BeginInvoke(new System.Action(() => s.Call(method, null, System.EventArgs.Empty)));
-            Form dialog = null;
-            UnitSession.WaitFor(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != s.Form && f.Visible)) != null);
+            Form dialog = UnitSession.WaitForWindow(s.Form);
             s.Ui(() =>
             {
                 ComboBox name = Descendants(dialog).OfType<ComboBox>().First(c => c.Enabled && c.DropDownStyle == ComboBoxStyle.DropDown);

@@ -21,9 +21,7 @@ namespace Streamer.Tests
         T Open<T>(string menuItem) where T : Form
         {
             s.Form.BeginInvoke(new System.Action(() => s.Get<ToolStripMenuItem>(menuItem).PerformClick()));
-            T dialog = null;
-            UnitSession.WaitFor(() => (dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)) != null);
-            return dialog;
+            return (T)UnitSession.WaitForWindow(s.Form);
         }
 
         static T Field<T>(Form form, string name)
@@ -66,12 +64,7 @@ namespace Streamer.Tests
 
             dialog.Invoke(new System.Action(() => Field<TextBox>(dialog, "textBoxTable33").Text = "{0x25,0x14}"));
             dialog.BeginInvoke(new System.Action(() => Field<Button>(dialog, "buttonTable33ToInt").PerformClick()));
-            Form box = null;
-            UnitSession.WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != s.Form && f != dialog && f.Visible)) != null);
-            string text = (string)box.Invoke(new System.Func<string>(() => string.Join("|", box.GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box)))));
-            box.Invoke(new System.Action(() => box.Close()));
-            Assert.Contains("not enough arguments", text);
+            Assert.Contains("not enough arguments", UnitSession.CloseMessageBox(UnitSession.WaitForWindow(s.Form, dialog)));
             Assert.Equal("148", Boxes(dialog, "textBoxHsyncDelay")[0]);
             dialog.Invoke(new System.Action(() => dialog.Close()));
         }

@@ -53,7 +53,7 @@ namespace Streamer.Tests
                     "S113FC00303132333435363738393A3B3C3D3E3F78",
                     "S113FC104041424344454647FFFFFFFFFFFFFFFFCC",
                     "S9030000FC" }, records);
-                Assert.Contains("S113E030303132333435363738393A3B3C3D3E3F64", File.ReadAllLines(s.FlashFile));
+                UnitSession.WaitFor(() => File.Exists(s.FlashFile) && File.ReadAllLines(s.FlashFile).Contains("S113E030303132333435363738393A3B3C3D3E3F64"));
                 AssertNormalHandlerBack(s);
             }
         }
@@ -94,12 +94,7 @@ namespace Streamer.Tests
             {
                 int mark = OnSetupTab(s);
                 s.Form.BeginInvoke(new System.Action(() => s.Call("fromFileToolStripMenuItem_Click", null, System.EventArgs.Empty)));
-                Form box = null;
-                UnitSession.WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != s.Form)) != null);
-                string text = s.Ui(() => string.Join("|", box.GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box))));
-                s.Ui(() => box.Close());
-                Assert.Contains("update micro first", text);
+                Assert.Contains("update micro first", UnitSession.CloseMessageBox(UnitSession.WaitForWindow(s.Form)));
                 System.Threading.Thread.Sleep(500);
                 Assert.Empty(s.Sent(mark));
             }

@@ -117,6 +117,29 @@ namespace Streamer.Tests
             return Sent(mark);
         }
 
+        /// <summary>
+        /// Waits for a window other than <paramref name="besides"/> to show: a dialog or message box.
+        /// </summary>
+        public static Form WaitForWindow(params Form[] besides)
+        {
+            Form window = null;
+            WaitFor(() => (window = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !besides.Contains(f))) != null);
+            return window;
+        }
+
+        /// <summary>
+        /// Closes a message box and returns its text, which Mono keeps in a field of its form.
+        /// </summary>
+        public static string CloseMessageBox(Form box)
+        {
+            return (string)box.Invoke(new Func<string>(() =>
+            {
+                box.Close();
+                return string.Join("|", box.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box)));
+            }));
+        }
+
         public T Get<T>(string field)
         {
             return (T)typeof(Form1).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
