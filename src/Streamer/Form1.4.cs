@@ -703,6 +703,7 @@ namespace Streamer
         {
             FormTcRate tcFpsDialog = new FormTcRate();
             tcFpsDialog.ShowDialog();
+            comboBoxMidiTcType.SelectedIndex = (int)tcFpsDialog.tctype;
         }
 
         private void checkBoxBlackCueBlack_CheckedChanged(object sender, EventArgs e)

@@ -70,21 +70,23 @@ namespace Streamer.Tests
         }
 
         [Fact]
-        public void TcRateFollowsItsButtonsAndStartsAt30EachTime()
+        public void TcRateChosenBecomesTheCueSheetTcTypeAndStartsAt30EachTime()
         {
             FormTcRate dialog = Open<FormTcRate>("showTcFpsDialogToolStripMenuItem");
-            foreach (var pick in new[] { new { button = "radioButton24", rate = TCTYPE.TC24 }, new { button = "radioButton25", rate = TCTYPE.TC25 },
-                new { button = "radioButtonDf", rate = TCTYPE.TCDF }, new { button = "radioButton30", rate = TCTYPE.TC30 }, new { button = "radioButton24", rate = TCTYPE.TC24 } })
+            foreach (var pick in new[] { new { button = "radioButton24", rate = TCTYPE.TC24 }, new { button = "radioButtonDf", rate = TCTYPE.TCDF },
+                new { button = "radioButton30", rate = TCTYPE.TC30 }, new { button = "radioButton25", rate = TCTYPE.TC25 } })
             {
                 dialog.Invoke(new System.Action(() => Field<RadioButton>(dialog, pick.button).Checked = true));
                 Assert.Equal(pick.rate, dialog.tctype);
             }
             Click(dialog, "buttonOk");
-            UnitSession.WaitFor(() => !dialog.Visible);
+            UnitSession.WaitFor(() => s.Ui(() => s.Get<ComboBox>("comboBoxMidiTcType").Text) == "25");
             FormTcRate again = Open<FormTcRate>("showTcFpsDialogToolStripMenuItem");
             Assert.True((bool)again.Invoke(new System.Func<bool>(() => Field<RadioButton>(again, "radioButton30").Checked)));
             Assert.Equal(TCTYPE.TC30, again.tctype);
+            again.Invoke(new System.Action(() => Field<RadioButton>(again, "radioButtonDf").Checked = true));
             Click(again, "buttonOk");
+            UnitSession.WaitFor(() => s.Ui(() => s.Get<ComboBox>("comboBoxMidiTcType").Text) == "DF");
         }
     }
 }
