@@ -184,7 +184,7 @@ namespace Streamer
             }
 
             // If no image stream was set, nothing happens and the normal property handler stays
-            // detached.
+            // attached.
             if(hcs08Stream == null) return;
 
             Console.WriteLine(jStringList.Count);
@@ -412,9 +412,6 @@ namespace Streamer
             // exit unless it's the correct device
             if (streamer.build.IndexOf("C190") < 0) return;
 
-            // The normal handler is detached here and reattached only by the update handlers. The
-            // early returns above leave it attached.
-            streamer.PropertyChanged -= new PropertyChangedEventHandler(streamer_PropertyChanged);
             updateSpartan = true;
 
             // check version number
@@ -448,9 +445,6 @@ namespace Streamer
 
             // exit unless it's the correct device
             if (streamer.build.IndexOf("C190") < 0) return;
-
-            // don't call back this way
-            streamer.PropertyChanged -= new PropertyChangedEventHandler(streamer_PropertyChanged);
 
             // check version number
             string verString = streamer.build.Substring(2);

@@ -284,7 +284,7 @@ namespace Streamer
                 {
                     Console.WriteLine("starting mcs download...");
                     ((StreamerIO)p).sp.ReadTimeout = 1000;  // wait at most 1 second for response to each write of ~1000 bytes
-                    for (int i = 0; i < ((StreamerIO)p).mcsList.Count; )
+                    for (int i = 0; i < ((StreamerIO)p).mcsList.Count || retry > 0; )
                         try
                         {
                             // A nonzero retry skips rebuilding, so the block in rx is sent again
@@ -323,11 +323,11 @@ namespace Streamer
                                 }
                             }
                             // A reply containing '-' is passed to listeners with the sent block.
-                            // Otherwise the block counts as accepted, and "success" is reported
-                            // only once i has reached the end of the list.
+                            // Otherwise a block echoed right counts as accepted, and "success" is
+                            // reported only once i has reached the end of the list.
                             if (s.Contains("-"))
                                 ((StreamerIO)p).OnPropertyChanged(rx);
-                            else
+                            else if (retry == 0)
                             {
                                 if (i == ((StreamerIO)p).mcsList.Count)
                                 {

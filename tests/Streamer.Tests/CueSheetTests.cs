@@ -118,25 +118,10 @@ namespace Streamer.Tests
             Assert.Equal(new byte[] { 0xFF, 0xFF, 0xFF, 0x7F }, (byte[])s.Call("deltaTime", 0x0FFFFFFF));
         }
 
-        /// <summary>
-        /// Answers the save dialog that the export opens with <paramref name="path"/>.
-        /// </summary>
         void Export(string method, string path)
         {
-            s.Form.BeginInvoke(new System.Action(() => s.Call(method, null, System.EventArgs.Empty)));
-            Form dialog = UnitSession.WaitForWindow(s.Form);
-            s.Ui(() =>
-            {
-                ComboBox name = Descendants(dialog).OfType<ComboBox>().First(c => c.Enabled && c.DropDownStyle == ComboBoxStyle.DropDown);
-                name.Text = path;
-                ((Button)dialog.AcceptButton).PerformClick();
-            });
-            UnitSession.WaitFor(() => File.Exists(path) && !dialog.Visible);
-        }
-
-        static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)
-        {
-            return c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
+            s.AnswerFileDialog(method, path);
+            UnitSession.WaitFor(() => File.Exists(path));
         }
 
         [Fact]

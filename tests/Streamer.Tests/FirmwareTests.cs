@@ -67,6 +67,9 @@ namespace Streamer.Tests
                 s.Ui(() => s.Call("fromDefaultToolStripMenuItem_Click", null, System.EventArgs.Empty));
                 WaitForUpdateEnd(s, true);
                 Assert.Equal("S9030000FC", s.Sent(mark)[s.Sent(mark).IndexOf("d 1") - 1]);
+                // The unit's page at FC00, read back through j, goes out with the micro image.
+                Assert.Equal(new[] { "S113FC0030", "S113FC1040", "S113FC2050", "S113FC3060" },
+                    s.Sent(mark).Where(l => l.StartsWith("S113FC")).Select(l => l.Substring(0, 10)));
                 Assert.Equal(":00000001FF", File.ReadAllLines(s.FlashFile).Last());
                 Assert.Equal(6, File.ReadAllLines(s.FlashFile).Count(l => l.StartsWith(":")));
                 AssertNormalHandlerBack(s);
@@ -88,6 +91,21 @@ namespace Streamer.Tests
         }
 
         [Fact]
+        public void BadLastBlockIsRetriedAndEndsTheUpdateWithTheFailure()
+        {
+            using (UnitSession s = new UnitSession())
+            {
+                string file = Path.Combine(s.Folder, "bad.mcs");
+                File.WriteAllText(file, ":10000000202122232425262728292A2B2C2D2E2F00\r\n");
+                int mark = OnSetupTab(s);
+                s.AnswerFileDialog("fromFileToolStripMenuItem_Click", file);
+                UnitSession.WaitFor(() => s.Ui(() => s.Get<Label>("labelProgress").Text) == "-");
+                Assert.Equal(new[] { "d 1" }.Concat(Enumerable.Repeat(":10000000202122232425262728292A2B2C2D2E2F00", 4)), s.Sent(mark));
+                AssertNormalHandlerBack(s);
+            }
+        }
+
+        [Fact]
         public void OldBuildIsRefusedFromFile()
         {
             using (UnitSession s = new UnitSession("B 2010/06/01 C190"))
@@ -97,6 +115,7 @@ namespace Streamer.Tests
                 Assert.Contains("update micro first", UnitSession.CloseMessageBox(UnitSession.WaitForWindow(s.Form)));
                 System.Threading.Thread.Sleep(500);
                 Assert.Empty(s.Sent(mark));
+                AssertNormalHandlerBack(s);
             }
         }
     }

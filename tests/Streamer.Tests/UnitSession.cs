@@ -140,6 +140,27 @@ namespace Streamer.Tests
             }));
         }
 
+        /// <summary>
+        /// Runs a menu handler that opens a file dialog, and answers the dialog with <paramref name="path"/>.
+        /// </summary>
+        public void AnswerFileDialog(string method, string path)
+        {
+            Form.BeginInvoke(new Action(() => Call(method, null, EventArgs.Empty)));
+            Form dialog = WaitForWindow(Form);
+            Ui(() =>
+            {
+                ComboBox name = Descendants(dialog).OfType<ComboBox>().First(c => c.Enabled && c.DropDownStyle == ComboBoxStyle.DropDown);
+                name.Text = path;
+                ((Button)dialog.AcceptButton).PerformClick();
+            });
+            WaitFor(() => !dialog.Visible);
+        }
+
+        static IEnumerable<Control> Descendants(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
+        }
+
         public T Get<T>(string field)
         {
             return (T)typeof(Form1).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
