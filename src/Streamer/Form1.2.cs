@@ -29,17 +29,18 @@ namespace Streamer
             if (scale > 255) scale = 255;
 
             // Sends the top-left corner of the punch's bounding square, scaled from a 1920-pixel
-            // width to 0..255. Example: x_pos 960 and radius 60 give 900 * 256 / 1920 = 120.
+            // width to 0..255 and rounded to the nearest step. Example: x_pos 960 and radius 60
+            // give (900 * 256 + 960) / 1920 = 120.
             int x = x_pos - radius;
             if (x < 0) x = 0;
-            x = x * 256 / 1920;
+            x = (x * 256 + 960) / 1920;
             if (x > 255) x = 255;
 
             // Same scaling as x, from 1080 lines to 0..255. A corner past the frame is clamped to
             // 255.
             int y = y_pos - radius;
             if (y < 0) y = 0;
-            y = y * 256 / 1080;
+            y = (y * 256 + 540) / 1080;
             if (y > 255) y = 255;
 
             int duration = System.Convert.ToInt32(numericUpDownPunchDuration.Value);

@@ -590,14 +590,14 @@ namespace Streamer {
             int x = location.X - punch.X;
             int y = location.Y - punch.Y;
             // This is the inverse of the scaling in annunciatorFromString: the box offset goes to
-            // a 1920x1080 frame with rounding, then to 8-pixel and 4-pixel units clamped to 0-255.
-            // For example, a 240 offset in a 480-wide box gives (240*1920 + 240)/480 = 960, and
-            // 960/8 = 120.
+            // a 1920x1080 frame, then to 8-pixel and 4-pixel units rounded to the nearest and
+            // clamped to 0-255. For example, a 240 offset in a 480-wide box gives
+            // (240*1920 + 1920)/480 = 964, and 964/8 = 120.
             x *= 1920;
-            x += pictureBoxPunch.Width / 2;
+            x += pictureBoxPunch.Width * 4;
             x /= pictureBoxPunch.Width;
             y *= 1080;
-            y += pictureBoxPunch.Height / 2;
+            y += pictureBoxPunch.Height * 2;
             y /= pictureBoxPunch.Height;
             x /= 8;
             if (x > 255) x = 255;

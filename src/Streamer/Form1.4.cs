@@ -861,19 +861,19 @@ namespace Streamer
             x= textPoint.X - punchPoint.X;
             y = textPoint.Y - punchPoint.Y;
 
-            // Adding half the width rounds the division. For example, a 480-wide punch box with
-            // offset 240 gives (240*1920 + 240) / 480 = 960, and 960 / 8 = 120.
+            // Adding half a step (4 pixels) rounds the divisions. For example, a 480-wide punch box
+            // with offset 240 gives (240*1920 + 1920) / 480 = 964, and 964 / 8 = 120.
             x *= 1920;
-            x += pictureBoxPunch.Width / 2;
+            x += pictureBoxPunch.Width * 4;
             x /= pictureBoxPunch.Width;
             x /= 8;
 
             if (x > 255) x = 255;
             if (x < 0) x = 0;
-            // For example, a 270-high box with offset 135 gives (135*1080 + 135) / 270 = 540, and
-            // 540 / 4 = 135.
+            // For example, a 270-high box with offset 135 gives (135*1080 + 540) / 270 = 542, and
+            // 542 / 4 = 135.
             y *= 1080;
-            y += pictureBoxPunch.Height / 2;
+            y += pictureBoxPunch.Height * 2;
             y /= pictureBoxPunch.Height;
             y /= 4;
             if (y > 255) y = 255;

@@ -624,12 +624,12 @@ namespace Streamer
             Point locationPunch = pictureBoxPunch.Location;
             int x = locationLtc.X - locationPunch.X;
             int y = locationLtc.Y - locationPunch.Y;
-            // The offset of the LTC box from the punch preview is scaled to 1920x1080 with
-            // rounding and then stored in device units: x in steps of 8 pixels and y in steps of
+            // The offset of the LTC box from the punch preview is scaled to 1920x1080 and stored
+            // in device units, rounded to the nearest: x in steps of 8 pixels and y in steps of
             // 4, each clamped to 0..255. For example, in a 480-wide preview an offset of 100 gives
-            // (192000+240)/480 = 400, and 400/8 = 50.
+            // (192000+1920)/480 = 404, and 404/8 = 50.
             x *= 1920;      //1920x1080 represents full area of punch
-            x += pictureBoxPunch.Width / 2;
+            x += pictureBoxPunch.Width * 4;
             x /= pictureBoxPunch.Width;
             x /= 8;         //multiple of 8 only
             if (x > 255)
@@ -637,7 +637,7 @@ namespace Streamer
             if (x < 0)
                 x = 0;
             y *= 1080;
-            y += pictureBoxPunch.Height / 2;
+            y += pictureBoxPunch.Height * 2;
             y /= pictureBoxPunch.Height;
             y /= 4;         //multiple of 4 only
             if (y > 255)

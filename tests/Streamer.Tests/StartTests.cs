@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -91,7 +93,7 @@ namespace Streamer.Tests
                 s.Call("pictureBoxPunch_MouseDown", null, Left(preview.Width / 2, preview.Height / 2));
                 s.Call("pictureBoxPunch_MouseUp", null, Left(preview.Width / 2, preview.Height / 2));
             });
-            Assert.Equal(new[] { "E 1c8 77 70 80 2 32 2 3", "90 78 40", "F" }, s.SentAfter(mark, 3));
+            Assert.Equal(new[] { "E 1c8 77 71 80 2 32 2 3", "90 78 40", "F" }, s.SentAfter(mark, 3));
         }
 
         [Fact]
@@ -125,6 +127,53 @@ namespace Streamer.Tests
             Assert.Matches(@"^U 2 7 0 \d+ \d+ 1$", s.Sent(mark)[2]);
             Assert.Equal("F", s.Sent(mark)[3]);
             s.Ui(() => s.Get<RadioButton>("radioButtonAnnunciatorOff").Checked = true);
+        }
+
+        /// <summary>
+        /// The two position fields, from field <paramref name="at"/> on, of the command that starts
+        /// with <paramref name="letter"/>.
+        /// </summary>
+        static IEnumerable<int> Position(List<string> sent, string letter, int at, NumberStyles style)
+        {
+            return sent.First(l => l.StartsWith(letter + " ")).Split(' ').Skip(at).Take(2).Select(f => int.Parse(f, style));
+        }
+
+        [Fact]
+        public void SendsThatMoveNothingSendBackThePositionsTheUnitHolds()
+        {
+            using (UnitSession s = new UnitSession("E 1c8 57 2c 80 2 32 2 3", "m 130 10 189 7", "r 2 20 200 7", "U 1 0 0 61 101 1"))
+            {
+                // x and y of the punch, the LTC, the text and the annunciator.
+                int[] held = { 0x57, 0x2c, 10, 189, 20, 200, 61, 101 };
+                int[] first = null;
+                for (int i = 0; i < 4; i++)
+                {
+                    int mark = s.Mark();
+                    // A colour each for the punch, the LTC and the text, and a click on the
+                    // annunciator's centre.
+                    s.Ui(() =>
+                    {
+                        s.Call("pictureBoxBars_MouseDown", null, Left(25 + 20 * (i % 2), 5));
+                        s.Call("pictureBoxPunch0_MouseDown", null, Left(5, 5));
+                        s.Get<ComboBox>("comboBoxLtcForeground").SelectedIndex = 3 + i % 2;
+                        s.Get<ComboBox>("comboBoxForegroundText").SelectedIndex = 3 + i % 2;
+                        PictureBox annunciator = s.Get<PictureBox>("pictureBoxAnnunciator");
+                        s.Call("pictureBoxAnnunciator_MouseDown", null, Left(annunciator.Width / 2, annunciator.Height / 2));
+                    });
+                    List<string> sent = s.SentAfter(mark, 7);
+                    int[] positions = Position(sent, "E", 2, NumberStyles.HexNumber).Concat(Position(sent, "m", 2, NumberStyles.Integer))
+                        .Concat(Position(sent, "r", 2, NumberStyles.Integer)).Concat(Position(sent, "U", 4, NumberStyles.Integer)).ToArray();
+                    if (first != null)
+                        Assert.Equal(first, positions);
+                    else
+                    {
+                        // The preview has fewer lines than the unit's y steps: a y may move one step once.
+                        for (int k = 0; k < held.Length; k++)
+                            Assert.InRange(positions[k], held[k] - k % 2, held[k] + k % 2);
+                        first = positions;
+                    }
+                }
+            }
         }
 
         [Fact]
