@@ -11,6 +11,9 @@ namespace Streamer {
 
     private void dataGridViewCueSheet_DragDrop(object sender, DragEventArgs e) {
       string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
+      // Mono's grid loses track of rows added to or cleared from its bound table, so it is
+      // unbound while dtCue is filled.
+      dataGridViewCueSheet.DataSource = null;
       dtCue.Rows.Clear();
 
       foreach (string file in files) {
@@ -100,12 +103,12 @@ namespace Streamer {
             default:
               continue;
           }
-          // Only the newly added row is renumbered. Continuation lines add no row, so they skip
-          // this through continue.
-          dataGridViewCueSheet.Rows[dtCue.Rows.Count - 1].HeaderCell.Value = String.Format("{0}", dtCue.Rows.Count);
         }
-        Form1_SizeChanged(null, null);
       }
+      // The rows are numbered once the grid is bound again, then the grid is fitted to them.
+      dataGridViewCueSheet.DataSource = dtCue;
+      renumberRows();
+      Form1_SizeChanged(null, null);
 		}
 
     private void hexDump(string t) {
@@ -209,8 +212,17 @@ namespace Streamer {
       }
     }
 
+    // Mono's grid raises no RowHeaderMouseClick, so a click on a row header is found here.
+    private void dataGridViewCueSheet_MouseClick(object sender, MouseEventArgs e) {
+      DataGridView.HitTestInfo hit = dataGridViewCueSheet.HitTest(e.X, e.Y);
+      if (hit.Type == DataGridViewHitTestType.RowHeader)
+        dataGridViewCueSheet_RowHeaderMouseClick(sender, new DataGridViewCellMouseEventArgs(hit.ColumnIndex, hit.RowIndex, e.X, e.Y, e));
+    }
+
     private void clearToolStripMenuItem_Click(object sender, EventArgs e) {
+      dataGridViewCueSheet.DataSource = null;
       dtCue.Rows.Clear();
+      dataGridViewCueSheet.DataSource = dtCue;
     }
 
     private void buttonClearText_Click(object sender, EventArgs e) {
@@ -275,9 +287,9 @@ namespace Streamer {
       start_time[5] = Convert.ToByte(start.Substring(3, 2));
       start_time[6] = Convert.ToByte(start.Substring(6, 2));
       start_time[7] = Convert.ToByte(start.Substring(9, 2));
-      // The remainder within one frame is scaled to hundredths of a frame, which gives the
-      // fractional-frame byte of the start event.
-      actualFrameRate %= tc.Tc4800thsPerFrame((TCTYPE)comboBoxMidiTcType.SelectedIndex);
+      // The remainder within one frame of the offset, taken over the day as for the start
+      // timecode, is scaled to hundredths of a frame (0 to 99), the fractional-frame byte.
+      actualFrameRate = tc.Tc4800thsMod24Hrs(Convert.ToInt32(actualFrameRate)) % tc.Tc4800thsPerFrame((TCTYPE)comboBoxMidiTcType.SelectedIndex);
       actualFrameRate *= 100.0;
       actualFrameRate /= tc.Tc4800thsPerFrame((TCTYPE)comboBoxMidiTcType.SelectedIndex);
       start_time[8] = Convert.ToByte(actualFrameRate);

@@ -2012,7 +2012,7 @@ namespace Streamer
             this.dataGridViewCueSheet.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.AutoSizeToDisplayedHeaders;
             this.dataGridViewCueSheet.Size = new System.Drawing.Size(859, 395);
             this.dataGridViewCueSheet.TabIndex = 0;
-            this.dataGridViewCueSheet.RowHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridViewCueSheet_RowHeaderMouseClick);
+            this.dataGridViewCueSheet.MouseClick += new System.Windows.Forms.MouseEventHandler(this.dataGridViewCueSheet_MouseClick);
             this.dataGridViewCueSheet.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dataGridViewCueSheet_DataError);
             this.dataGridViewCueSheet.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(this.dataGridViewCueSheet_RowsAdded);
             this.dataGridViewCueSheet.RowsRemoved += new System.Windows.Forms.DataGridViewRowsRemovedEventHandler(this.dataGridViewCueSheet_RowsRemoved);

@@ -1,6 +1,6 @@
-using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
@@ -19,14 +19,43 @@ namespace Streamer.Tests
             s.Ui(() => s.Get<TabControl>("tabControl1").SelectedTab = s.Get<TabPage>("tabPageCueSheet"));
         }
 
-        void Drop(string file)
+        /// <summary>
+        /// Calls one of the grid's own protected input methods, as the X events do.
+        /// </summary>
+        void Input(string method, object args)
         {
-            s.Ui(() => s.Call("dataGridViewCueSheet_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { file }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy)));
+            DataGridView grid = s.Get<DataGridView>("dataGridViewCueSheet");
+            typeof(DataGridView).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new[] { args });
         }
 
-        string[][] Rows()
+        void Drop(string file)
         {
-            return s.Ui(() => s.Get<DataTable>("dtCue").Rows.Cast<DataRow>().Select(r => new[] { (string)r[0], (string)r[1], (string)r[2] }).ToArray());
+            s.Ui(() => Input("OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { file }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy)));
+        }
+
+        /// <summary>
+        /// What the grid shows, each row but the new one: its header and its three cells.
+        /// </summary>
+        string[][] Shown()
+        {
+            return s.Ui(() => s.Get<DataGridView>("dataGridViewCueSheet").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
+                .Select(r => new[] { r.HeaderCell.Value, r.Cells[0].Value, r.Cells[1].Value, r.Cells[2].Value }.Select(System.Convert.ToString).ToArray()).ToArray());
+        }
+
+        /// <summary>
+        /// A left click on the header of a row, through the grid's mouse input; with
+        /// <paramref name="clickOnly"/>, only the click that ends it.
+        /// </summary>
+        void ClickRowHeader(int row, bool clickOnly = false)
+        {
+            s.Ui(() =>
+            {
+                DataGridView grid = s.Get<DataGridView>("dataGridViewCueSheet");
+                System.Drawing.Rectangle bounds = grid.GetRowDisplayRectangle(row, false);
+                MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, grid.RowHeadersWidth / 2, bounds.Y + bounds.Height / 2, 0);
+                foreach (string method in clickOnly ? new[] { "OnMouseClick" } : new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                    Input(method, e);
+            });
         }
 
         string DropCues(params string[] lines)
@@ -38,13 +67,17 @@ namespace Streamer.Tests
         }
 
         [Fact]
-        public void DroppedTextBecomesNumberedRowsAndTheGridFitsTheWindow()
+        public void DroppedTextShowsEveryCueNumberedAndADropOrClearLeavesNoBlankRows()
         {
             DropCues("heading before any cue", "01:00:00:00 first", "goes on", "01:00:01:00 01:00:02:00 second",
-                "01:00:03:00 01:00:04:00 01:00:05:00 three codes");
-            Assert.Equal(new[] { new[] { "01:00:00:00", "---", "first goes on" }, new[] { "01:00:01:00", "01:00:02:00", "second" } }, Rows());
-            Assert.Equal("2", s.Ui(() => s.Get<DataGridView>("dataGridViewCueSheet").Rows[1].HeaderCell.Value));
+                "01:00:03:00 01:00:04:00 01:00:05:00 three codes", "01:00:06:00 third", "01:00:07:00 fourth");
+            Assert.Equal(new[] { new[] { "1", "01:00:00:00", "---", "first goes on" }, new[] { "2", "01:00:01:00", "01:00:02:00", "second" },
+                new[] { "3", "01:00:06:00", "---", "third" }, new[] { "4", "01:00:07:00", "---", "fourth" } }, Shown());
             Assert.Equal(s.Ui(() => s.Get<TabControl>("tabControl1").Width - 10), s.Ui(() => s.Get<DataGridView>("dataGridViewCueSheet").Width));
+            DropCues("01:00:08:00 again");
+            Assert.Equal(new[] { new[] { "1", "01:00:08:00", "---", "again" } }, Shown());
+            s.Ui(() => s.Call("clearToolStripMenuItem_Click", null, System.EventArgs.Empty));
+            Assert.Empty(Shown());
         }
 
         [Fact]
@@ -58,7 +91,7 @@ namespace Streamer.Tests
             document.Add(new Paragraph("continued"));
             document.Close();
             Drop(file);
-            Assert.Equal(new[] { new[] { "01:00:00:00", "01:00:02:10", "pdf cue continued" } }, Rows());
+            Assert.Equal(new[] { new[] { "1", "01:00:00:00", "01:00:02:10", "pdf cue continued" } }, Shown());
         }
 
         [Fact]
@@ -66,36 +99,22 @@ namespace Streamer.Tests
         {
             DropCues("01:00:00:00 first", "01:00:01:00 01:00:02:00 second", "01:00:03:00 third");
             int mark = s.Mark();
-            s.Ui(() =>
-            {
-                DataGridView grid = s.Get<DataGridView>("dataGridViewCueSheet");
-                grid.ClearSelection();
-                grid.Rows[1].Selected = true;
-                s.Call("dataGridViewCueSheet_RowHeaderMouseClick", null, null);
-            });
+            ClickRowHeader(1);
             Assert.Equal(new[] { "h 0", "f 01:00:01:00 01:00:02:00", "V second" }, s.SentAfter(mark, 3));
             mark = s.Mark();
+            // Shift or Ctrl, which a test cannot hold, lets the clicks select several rows: the
+            // rows are selected as they leave them, then the last click ends.
             s.Ui(() =>
             {
                 DataGridView grid = s.Get<DataGridView>("dataGridViewCueSheet");
-                grid.ClearSelection();
                 grid.Rows[0].Selected = true;
                 grid.Rows[2].Selected = true;
-                grid.Rows[1].Selected = true;
-                s.Call("dataGridViewCueSheet_RowHeaderMouseClick", null, null);
             });
+            ClickRowHeader(1, true);
             Assert.Equal(5, s.SentAfter(mark, 5).Count);
             Assert.Equal("h 0", s.Sent(mark)[0]);
             Assert.StartsWith("V ", s.Sent(mark)[2]);
             Assert.All(s.Sent(mark).Skip(3), l => Assert.StartsWith("f ", l));
-        }
-
-        [Fact]
-        public void ClearEmptiesTheSheet()
-        {
-            DropCues("01:00:00:00 first");
-            s.Ui(() => s.Call("clearToolStripMenuItem_Click", null, System.EventArgs.Empty));
-            Assert.Empty(Rows());
         }
 
         [Fact]
@@ -146,6 +165,20 @@ namespace Streamer.Tests
             Export("triggersOnlyToolStripMenuItem_Click", triggers);
             Assert.Equal(new byte[] { 0x81, 0x96, 0x00, 0x90, 0x77, 0x40, 0x00, 0x81, 0x96, 0x00, 0x90, 0x77, 0x40, 0x00, 0x00, 0xff, 0x2f, 0x00 },
                 File.ReadAllBytes(triggers).Skip(start + 16));
+        }
+
+        [Fact]
+        public void ExportWithPartOfAFrameWritesItsHundredths()
+        {
+            DropCues("01:00:01:00 abc");
+            s.Ui(() => s.Get<NumericUpDown>("numericUpDownDuration").Value = 2.02m);
+            string path = Path.Combine(s.Folder, "subframe.mid");
+            Export("exportMIDFileToolStripMenuItem_Click", path);
+            s.Ui(() => s.Get<NumericUpDown>("numericUpDownDuration").Value = 2);
+            byte[] midi = File.ReadAllBytes(path);
+            int start = IndexOf(midi, new byte[] { 0x00, 0xff, 0x54, 0x05 });
+            // 2.02 s before the start at 30: 23:59:57:29 and 40 hundredths of a frame.
+            Assert.Equal(new byte[] { 0x60 | 23, 59, 57, 29, 40 }, midi.Skip(start + 4).Take(5));
         }
 
         static int IndexOf(byte[] data, byte[] part)
