@@ -353,13 +353,13 @@ namespace Streamer
                                 return;
                             }
                             Thread.Sleep(10);
-                            // see if there is any unread input.
-                            rx = ((StreamerIO)p).sp.ReadExisting();
+                            // see if there is any unread input; rx keeps the block for the retry.
+                            string unread = ((StreamerIO)p).sp.ReadExisting();
                             // Leftover input containing '-' after a timeout ends the upload, and
                             // that text is reported to listeners.
-                            if(rx.Contains("-"))
+                            if(unread.Contains("-"))
                             {
-                                ((StreamerIO)p).OnPropertyChanged(rx);
+                                ((StreamerIO)p).OnPropertyChanged(unread);
                                 return;
                             }
                         }

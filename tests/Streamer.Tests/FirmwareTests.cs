@@ -90,17 +90,23 @@ namespace Streamer.Tests
             }
         }
 
-        [Fact]
-        public void BadLastBlockIsRetriedAndEndsTheUpdateWithTheFailure()
+        /// <summary>
+        /// Sends <paramref name="block"/> as a one-block image from file: the unit answers it
+        /// "- bad record", or, with plain text, not at all.
+        /// </summary>
+        [Theory]
+        [InlineData(":10000000202122232425262728292A2B2C2D2E2F00")]
+        [InlineData("plain text")]
+        public void BadLastBlockIsRetriedAndEndsTheUpdateWithTheFailure(string block)
         {
             using (UnitSession s = new UnitSession())
             {
                 string file = Path.Combine(s.Folder, "bad.mcs");
-                File.WriteAllText(file, ":10000000202122232425262728292A2B2C2D2E2F00\r\n");
+                File.WriteAllText(file, block + "\r\n");
                 int mark = OnSetupTab(s);
                 s.AnswerFileDialog("fromFileToolStripMenuItem_Click", file);
-                UnitSession.WaitFor(() => s.Ui(() => s.Get<Label>("labelProgress").Text) == "-");
-                Assert.Equal(new[] { "d 1" }.Concat(Enumerable.Repeat(":10000000202122232425262728292A2B2C2D2E2F00", 4)), s.Sent(mark));
+                UnitSession.WaitFor(() => s.Ui(() => s.Get<Label>("labelProgress").Text) == "-", 20000);
+                Assert.Equal(new[] { "d 1" }.Concat(Enumerable.Repeat(block, 4)), s.Sent(mark));
                 AssertNormalHandlerBack(s);
             }
         }
