@@ -412,11 +412,13 @@ namespace Streamer {
                 int.TryParse(tokens[3], System.Globalization.NumberStyles.HexNumber, null, out b) &&
                 int.TryParse(tokens[4], System.Globalization.NumberStyles.HexNumber, null, out c)) {
                 // The radius is inversely related to the third field. For example, c = 64 gives r
-                // = 128, then it is clamped to the track bar range.
+                // = 128, then it is clamped to the track bar range, and the clamped radius places
+                // the centre, as SendPunchMsg takes the track bar's radius off again.
                 int r = 8192 / c;
                 if (r < trackBarPunchRadius.Minimum) trackBarPunchRadius.Value = trackBarPunchRadius.Minimum;
                 else if (r > trackBarPunchRadius.Maximum) trackBarPunchRadius.Value = trackBarPunchRadius.Maximum;
                 else trackBarPunchRadius.Value = r;
+                r = trackBarPunchRadius.Value;
 
                 // in the message
                 // 0 to 256 is punch area, punch area can be a bit smaller than the frame

@@ -138,13 +138,16 @@ namespace Streamer.Tests
             return sent.First(l => l.StartsWith(letter + " ")).Split(' ').Skip(at).Take(2).Select(f => int.Parse(f, style));
         }
 
-        [Fact]
-        public void SendsThatMoveNothingSendBackThePositionsTheUnitHolds()
+        [Theory]
+        [InlineData("80", 0x57, 0x2c)]
+        // The largest sizes: size field 1e gives a radius past the track bar's maximum.
+        [InlineData("1e", 0x3c, 0x1e)]
+        public void SendsThatMoveNothingSendBackThePositionsTheUnitHolds(string size, int x, int y)
         {
-            using (UnitSession s = new UnitSession("E 1c8 57 2c 80 2 32 2 3", "m 130 10 189 7", "r 2 20 200 7", "U 1 0 0 61 101 1"))
+            using (UnitSession s = new UnitSession(string.Format("E 1c8 {0:x} {1:x} {2} 2 32 2 3", x, y, size), "m 130 10 189 7", "r 2 20 200 7", "U 1 0 0 61 101 1"))
             {
                 // x and y of the punch, the LTC, the text and the annunciator.
-                int[] held = { 0x57, 0x2c, 10, 189, 20, 200, 61, 101 };
+                int[] held = { x, y, 10, 189, 20, 200, 61, 101 };
                 int[] first = null;
                 for (int i = 0; i < 4; i++)
                 {
