@@ -45,6 +45,7 @@ namespace Streamer
 
         private void buttonOk_Click(object sender, EventArgs e)
         {
+            DialogResult = DialogResult.OK;
             Close();
         }
     }

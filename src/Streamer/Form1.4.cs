@@ -697,7 +697,7 @@ namespace Streamer
         {
             FormTcRate tcFpsDialog = new FormTcRate();
             tcFpsDialog.ShowDialog();
-            comboBoxMidiTcType.SelectedIndex = (int)tcFpsDialog.tctype;
+            if (tcFpsDialog.DialogResult == DialogResult.OK) comboBoxMidiTcType.SelectedIndex = (int)tcFpsDialog.tctype;
         }
 
         private void checkBoxBlackCueBlack_CheckedChanged(object sender, EventArgs e)

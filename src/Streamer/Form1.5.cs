@@ -279,16 +279,17 @@ namespace Streamer {
       byte[] start_time = { 0x00, 0xff, 0x54, 0x05, 0x00, 0x00, 0x00, 0x00, 0x00 };
       TcCalculator tc = new TcCalculator();
       // The offset is the negated duration value times 4800, so the start event's timecode is
-      // derived from that duration in 4800ths.
+      // the frame that offset in 4800ths falls in, rounded down; BinaryFramesToTc wraps the
+      // negative frame count by the rate's own day.
       double actualFrameRate = -(double)numericUpDownDuration.Value;
       actualFrameRate *= 4800.0;
-      start = tc.Tc4800thsToTc(Convert.ToInt32(actualFrameRate), (TCTYPE)comboBoxMidiTcType.SelectedIndex);
+      start = tc.BinaryFramesToTc((int)Math.Floor(Convert.ToInt32(actualFrameRate) / (double)tc.Tc4800thsPerFrame((TCTYPE)comboBoxMidiTcType.SelectedIndex)), (TCTYPE)comboBoxMidiTcType.SelectedIndex);
       start_time[4] = Convert.ToByte(start.Substring(0, 2));
       start_time[5] = Convert.ToByte(start.Substring(3, 2));
       start_time[6] = Convert.ToByte(start.Substring(6, 2));
       start_time[7] = Convert.ToByte(start.Substring(9, 2));
-      // The remainder within one frame of the offset, taken over the day as for the start
-      // timecode, is scaled to hundredths of a frame (0 to 99), the fractional-frame byte.
+      // The remainder of the offset within that frame (a day of 4800ths holds whole frames at
+      // every rate) is scaled to hundredths of a frame (0 to 99), the fractional-frame byte.
       actualFrameRate = tc.Tc4800thsMod24Hrs(Convert.ToInt32(actualFrameRate)) % tc.Tc4800thsPerFrame((TCTYPE)comboBoxMidiTcType.SelectedIndex);
       actualFrameRate *= 100.0;
       actualFrameRate /= tc.Tc4800thsPerFrame((TCTYPE)comboBoxMidiTcType.SelectedIndex);

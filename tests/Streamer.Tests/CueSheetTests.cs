@@ -171,14 +171,32 @@ namespace Streamer.Tests
         public void ExportWithPartOfAFrameWritesItsHundredths()
         {
             DropCues("01:00:01:00 abc");
-            s.Ui(() => s.Get<NumericUpDown>("numericUpDownDuration").Value = 2.02m);
-            string path = Path.Combine(s.Folder, "subframe.mid");
-            Export("exportMIDFileToolStripMenuItem_Click", path);
-            s.Ui(() => s.Get<NumericUpDown>("numericUpDownDuration").Value = 2);
-            byte[] midi = File.ReadAllBytes(path);
-            int start = IndexOf(midi, new byte[] { 0x00, 0xff, 0x54, 0x05 });
-            // 2.02 s before the start at 30: 23:59:57:29 and 40 hundredths of a frame.
-            Assert.Equal(new byte[] { 0x60 | 23, 59, 57, 29, 40 }, midi.Skip(start + 4).Take(5));
+            // The duration before the start at a TC type: the frame the offset falls in, and the
+            // hundredths of a frame past it.
+            foreach (var c in new[] {
+                new { duration = 2.02m, type = TCTYPE.TC30, start = new byte[] { 23, 59, 57, 29, 40 } },
+                new { duration = 2.02m, type = TCTYPE.TC25, start = new byte[] { 23, 59, 57, 24, 50 } },
+                new { duration = 2.04m, type = TCTYPE.TC30, start = new byte[] { 23, 59, 57, 28, 80 } },
+                new { duration = 2m, type = TCTYPE.TCDF, start = new byte[] { 23, 59, 58, 0, 0 } },
+                new { duration = 2m, type = TCTYPE.TC24, start = new byte[] { 23, 59, 58, 0, 0 } } })
+            {
+                s.Ui(() =>
+                {
+                    s.Get<NumericUpDown>("numericUpDownDuration").Value = c.duration;
+                    s.Get<ComboBox>("comboBoxMidiTcType").SelectedIndex = (int)c.type;
+                });
+                string path = Path.Combine(s.Folder, "subframe-" + c.type + "-" + c.duration + ".mid");
+                Export("exportMIDFileToolStripMenuItem_Click", path);
+                byte[] midi = File.ReadAllBytes(path);
+                int start = IndexOf(midi, new byte[] { 0x00, 0xff, 0x54, 0x05 });
+                c.start[0] |= (byte)((int)c.type << 5);
+                Assert.Equal(c.start, midi.Skip(start + 4).Take(5));
+            }
+            s.Ui(() =>
+            {
+                s.Get<NumericUpDown>("numericUpDownDuration").Value = 2;
+                s.Get<ComboBox>("comboBoxMidiTcType").SelectedIndex = (int)TCTYPE.TC30;
+            });
         }
 
         static int IndexOf(byte[] data, byte[] part)

@@ -87,6 +87,13 @@ namespace Streamer.Tests
             again.Invoke(new System.Action(() => Field<RadioButton>(again, "radioButtonDf").Checked = true));
             Click(again, "buttonOk");
             UnitSession.WaitFor(() => s.Ui(() => s.Get<ComboBox>("comboBoxMidiTcType").Text) == "DF");
+            // Closed without OK, the dialog hands nothing on.
+            FormTcRate closed = Open<FormTcRate>("showTcFpsDialogToolStripMenuItem");
+            closed.Invoke(new System.Action(() => Field<RadioButton>(closed, "radioButton24").Checked = true));
+            closed.Invoke(new System.Action(() => closed.Close()));
+            UnitSession.WaitFor(() => !s.Ui(() => closed.Visible));
+            s.Ui(() => { });
+            Assert.Equal("DF", s.Ui(() => s.Get<ComboBox>("comboBoxMidiTcType").Text));
         }
     }
 }
