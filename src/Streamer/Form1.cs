@@ -245,6 +245,10 @@ namespace Streamer
             CreateDataTables();
             richTextBoxReceive.Font = new Font(FontFamily.GenericMonospace, 10);
             textBoxTransmit.Font = new Font(FontFamily.GenericMonospace, 10);
+            // The receive box takes its handle now, not when its tab is first shown, so that
+            // streamer_SyncEvent marshals the replies from the start to it.
+            IntPtr receiveHandle = richTextBoxReceive.Handle;
+            richTextBoxReceive.VisibleChanged += (sender, e) => addTextToRxText("");
             streamer = new StreamerIO();
             streamer.PropertyChanged += new PropertyChangedEventHandler(streamer_PropertyChanged);
             streamer.SyncEvent += new EventHandler<StreamerIO.SyncEventArgs>(streamer_SyncEvent);
@@ -291,6 +295,13 @@ namespace Streamer
             // 0x115 is WM_VSCROLL. The request is sent after the text is replaced so the receive
             // box ends up showing the newest lines rather than the top of the buffer.
             SendMessage(richTextBoxReceive.Handle, 0x115, lParam, 0);
+            // Where WM_VSCROLL is not answered (Mono), the caret at the end brings the newest line
+            // into sight; only while the box shows, as Mono waits forever on a hidden box's scroll.
+            if (richTextBoxReceive.Visible)
+            {
+                richTextBoxReceive.SelectionStart = richTextBoxReceive.Text.Length;
+                richTextBoxReceive.ScrollToCaret();
+            }
 
         }
 

@@ -48,6 +48,10 @@ namespace Streamer.Tests
         [Fact]
         public void DebugConsoleTransmitsWithEnterAndShowsTheReplies()
         {
+            // A reply that comes before the Debug tab was ever shown is in its receive box.
+            s.Ui(() => s.Get<CheckBox>("checkBoxBypass").Checked = true);
+            UnitSession.WaitFor(() => s.Ui(() => s.Get<RichTextBox>("richTextBoxReceive").Text).Contains("Q 1\n"));
+            s.Ui(() => s.Get<CheckBox>("checkBoxBypass").Checked = false);
             s.Ui(() => s.Get<TabControl>("tabControl1").SelectedTab = s.Get<TabPage>("tabPageDebug"));
             int mark = s.Mark();
             s.Ui(() => s.Get<Button>("buttonClearRxText").PerformClick());
