@@ -246,7 +246,8 @@ namespace Streamer
             richTextBoxReceive.Font = new Font(FontFamily.GenericMonospace, 10);
             textBoxTransmit.Font = new Font(FontFamily.GenericMonospace, 10);
             // The receive box takes its handle now, not when its tab is first shown, so that
-            // streamer_SyncEvent marshals the replies from the start to it.
+            // streamer_SyncEvent marshals the replies from the start to it; each time it shows, it
+            // brings its newest line into sight again.
             IntPtr receiveHandle = richTextBoxReceive.Handle;
             richTextBoxReceive.VisibleChanged += (sender, e) => addTextToRxText("");
             streamer = new StreamerIO();
