@@ -17,8 +17,9 @@ namespace deGenerator
     private void buttonDeToInt_Click(object sender, EventArgs e)
     {
       // Entries must look like "0x3f"; Substring(2) drops the first two characters of each token,
-      // so a token shorter than two characters throws.
-      string[] split = textBoxTable33.Text.Trim(new char[] {' ', '{', ',', ';', '}' }).Split(new char[] {' ', '{', ',', ';', '}' });
+      // so a token shorter than two characters fails to parse. Empty tokens between separators
+      // are dropped.
+      string[] split = textBoxTable33.Text.Trim(new char[] {' ', '{', ',', ';', '}' }).Split(new char[] {' ', '{', ',', ';', '}' }, StringSplitOptions.RemoveEmptyEntries);
      
       // Six tokens are needed because bytes 0 to 5 are read below; extra tokens are parsed but
       // ignored.
@@ -28,17 +29,17 @@ namespace deGenerator
         return;
       }
 
-      string[] muxsplit = textBoxMsb.Text.Trim(new char[] { ' ', '{', ',', ';', '}' }).Split(new char[] { ' ', '{', ',', ';', '}' });
+      string[] muxsplit = textBoxMsb.Text.Trim(new char[] { ' ', '{', ',', ';', '}' }).Split(new char[] { ' ', '{', ',', ';', '}' }, StringSplitOptions.RemoveEmptyEntries);
 
       byte[] muxlsbs = new byte[2];
       muxlsbs.Initialize();
 
       // With fewer than two msb tokens both msb bytes stay zero, so the high bits added below are
-      // zero.
+      // zero; a token that is too short or fails to parse leaves its byte zero too.
       if (muxsplit.GetUpperBound(0) >= 1)
       {
-         byte.TryParse(muxsplit[0].Substring(2), System.Globalization.NumberStyles.HexNumber, null, out muxlsbs[0]);
-         byte.TryParse(muxsplit[1].Substring(2), System.Globalization.NumberStyles.HexNumber, null, out muxlsbs[1]);
+         if (muxsplit[0].Length > 1) byte.TryParse(muxsplit[0].Substring(2), System.Globalization.NumberStyles.HexNumber, null, out muxlsbs[0]);
+         if (muxsplit[1].Length > 1) byte.TryParse(muxsplit[1].Substring(2), System.Globalization.NumberStyles.HexNumber, null, out muxlsbs[1]);
       }
 
       byte[] bytes = new byte[split.GetUpperBound(0) + 1];
@@ -48,12 +49,11 @@ namespace deGenerator
 
       for (i = 0; i <= bytes.GetUpperBound(0); i++)
       {
-        // A token that fails to parse leaves its byte at zero, and decoding carries on with that
-        // zero.
-        if (!(byte.TryParse(split[i].Substring(2), System.Globalization.NumberStyles.HexNumber, null, out bytes[i])))
+        // A token that fails to parse is named in a message and nothing is decoded.
+        if (split[i].Length < 2 || !(byte.TryParse(split[i].Substring(2), System.Globalization.NumberStyles.HexNumber, null, out bytes[i])))
         {
-          System.Console.WriteLine(string.Format("failed to parse {0}", split[i]));
-          continue;
+          MessageBox.Show(string.Format("failed to parse {0}", split[i]));
+          return;
         }
       }
 
@@ -114,7 +114,7 @@ namespace deGenerator
     /// </summary>
     private void buttonTable35ToInt_Click(object sender, EventArgs e)
     {
-      string[] split = textBoxTable35.Text.Trim(new char[] { ' ', '{', ',', ';', '}' }).Split(new char[] { ' ', '{', ',', ';', '}' });
+      string[] split = textBoxTable35.Text.Trim(new char[] { ' ', '{', ',', ';', '}' }).Split(new char[] { ' ', '{', ',', ';', '}' }, StringSplitOptions.RemoveEmptyEntries);
 
       if (split.GetUpperBound(0) < 5)
       {
@@ -122,15 +122,15 @@ namespace deGenerator
         return;
       }
 
-      string[] muxsplit = textBoxMsb.Text.Trim(new char[] { ' ', '{', ',', ';', '}' }).Split(new char[] { ' ', '{', ',', ';', '}' });
+      string[] muxsplit = textBoxMsb.Text.Trim(new char[] { ' ', '{', ',', ';', '}' }).Split(new char[] { ' ', '{', ',', ';', '}' }, StringSplitOptions.RemoveEmptyEntries);
 
       byte[] muxlsbs = new byte[2];
       muxlsbs.Initialize();
 
       if (muxsplit.GetUpperBound(0) >= 1)
       {
-        byte.TryParse(muxsplit[0].Substring(2), System.Globalization.NumberStyles.HexNumber, null, out muxlsbs[0]);
-        byte.TryParse(muxsplit[1].Substring(2), System.Globalization.NumberStyles.HexNumber, null, out muxlsbs[1]);
+        if (muxsplit[0].Length > 1) byte.TryParse(muxsplit[0].Substring(2), System.Globalization.NumberStyles.HexNumber, null, out muxlsbs[0]);
+        if (muxsplit[1].Length > 1) byte.TryParse(muxsplit[1].Substring(2), System.Globalization.NumberStyles.HexNumber, null, out muxlsbs[1]);
       }
 
       byte[] bytes = new byte[split.GetUpperBound(0) + 1];
@@ -140,10 +140,10 @@ namespace deGenerator
 
       for (i = 0; i <= bytes.GetUpperBound(0); i++)
       {
-        if (!(byte.TryParse(split[i].Substring(2), System.Globalization.NumberStyles.HexNumber, null, out bytes[i])))
+        if (split[i].Length < 2 || !(byte.TryParse(split[i].Substring(2), System.Globalization.NumberStyles.HexNumber, null, out bytes[i])))
         {
-          System.Console.WriteLine(string.Format("failed to parse {0}", split[i]));
-          continue;
+          MessageBox.Show(string.Format("failed to parse {0}", split[i]));
+          return;
         }
       }
 
@@ -191,8 +191,7 @@ namespace deGenerator
       int HsyncDelay = 0, VsyncDelay = 0, InterlaceOffset = 0, ActiveWidth = 0, ActiveHeight = 0;
       ushort HsyncPlacement = 0, HsyncDuration = 0, VsyncPlacement = 0, VsyncDuration = 0;
 
-      // On any bad box the message appears but encoding still runs, using zero for that value and
-      // every one after it.
+      // On any bad box the message appears and no table is rebuilt.
       try
       {
         HsyncDelay = Convert.ToInt32(textBoxHsyncDelay.Text);
@@ -209,15 +208,16 @@ namespace deGenerator
       catch 
       {
         MessageBox.Show("missing values");
+        return;
       }
 
       byte[] bytes = new byte[6];
 
-      // This packing assumes bit widths that differ from the decode: vsync delay is masked to 10
-      // bits but given 6, and active height is masked to 12 bits but given 13.
+      // Vsync delay keeps its low 6 bits here, as the decode reads them; active height is masked
+      // to 12 bits but given 13, the top one being the bit the decode drops.
       long result = HsyncDelay & 0x3ff;
       result <<= 6;
-      result += VsyncDelay & 0x3ff;
+      result += VsyncDelay & 0x3f;
       result <<= 3;
       result += (InterlaceOffset & 0x7);
       result <<= 12;
@@ -319,15 +319,24 @@ namespace deGenerator
     }
 
     /// <summary>
-    /// Only rebuilds table 35; Convert.ToUInt16 throws on empty or bad text because nothing here
-    /// catches it.
+    /// Only rebuilds table 35; an empty or bad value box shows a message and rebuilds nothing.
     /// </summary>
     private void buttonIntToTable35_Click(object sender, EventArgs e)
     {
-      ushort HsyncPlacement = Convert.ToUInt16(textBoxHsyncPlacement.Text);
-      ushort HsyncDuration = Convert.ToUInt16(textBoxHsyncDuration.Text);
-      ushort VsyncPlacement = Convert.ToUInt16(textBoxVsyncPlacement.Text);
-      ushort VsyncDuration = Convert.ToUInt16(textBoxVsyncDuration.Text);
+      ushort HsyncPlacement, HsyncDuration, VsyncPlacement, VsyncDuration;
+
+      try
+      {
+        HsyncPlacement = Convert.ToUInt16(textBoxHsyncPlacement.Text);
+        HsyncDuration = Convert.ToUInt16(textBoxHsyncDuration.Text);
+        VsyncPlacement = Convert.ToUInt16(textBoxVsyncPlacement.Text);
+        VsyncDuration = Convert.ToUInt16(textBoxVsyncDuration.Text);
+      }
+      catch
+      {
+        MessageBox.Show("missing values");
+        return;
+      }
 
       long result = HsyncPlacement & 0x3ff;
       result <<= 10;

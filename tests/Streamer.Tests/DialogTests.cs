@@ -39,6 +39,24 @@ namespace Streamer.Tests
             form.Invoke(new System.Action(() => Field<Button>(form, button).PerformClick()));
         }
 
+        /// <summary>
+        /// Types each text into the box named before it.
+        /// </summary>
+        static void Fill(Form form, params string[] boxesAndTexts)
+        {
+            form.Invoke(new System.Action(() =>
+            {
+                for (int i = 0; i < boxesAndTexts.Length; i += 2)
+                    Field<TextBox>(form, boxesAndTexts[i]).Text = boxesAndTexts[i + 1];
+            }));
+        }
+
+        static string MessageAfterClick(UnitSession s, Form dialog, string button)
+        {
+            dialog.BeginInvoke(new System.Action(() => Field<Button>(dialog, button).PerformClick()));
+            return UnitSession.CloseMessageBox(UnitSession.WaitForWindow(s.Form, dialog));
+        }
+
         [Fact]
         public void HdmiTimingTablesAndValuesConvertBothWays()
         {
@@ -62,10 +80,23 @@ namespace Streamer.Tests
             Click(dialog, "buttonIntToTable33");
             Assert.Equal(new[] { "{0x25,0x14,0x2f,0x00,0x21,0xc0}", "{0x16,0x02,0xc0,0x10,0x05,0x7}", "{0x00,0x00}" }, Boxes(dialog, "textBoxTable33", "textBoxTable35", "textBoxMsb"));
 
-            dialog.Invoke(new System.Action(() => Field<TextBox>(dialog, "textBoxTable33").Text = "{0x25,0x14}"));
-            dialog.BeginInvoke(new System.Action(() => Field<Button>(dialog, "buttonTable33ToInt").PerformClick()));
-            Assert.Contains("not enough arguments", UnitSession.CloseMessageBox(UnitSession.WaitForWindow(s.Form, dialog)));
-            Assert.Equal("148", Boxes(dialog, "textBoxHsyncDelay")[0]);
+            // Comma and space between the bytes; a short msb token reads as 0.
+            Fill(dialog, "textBoxTable33", "{0x25, 0x14, 0x2f, 0x00, 0x21, 0xc0}", "textBoxTable35", "{0x16, 0x02, 0xc0, 0x10, 0x05, 0x7}", "textBoxMsb", "{0, 0x80}");
+            Click(dialog, "buttonTable33ToInt");
+            Click(dialog, "buttonTable35ToInt");
+            Assert.Equal(new[] { "1172", "20", "1", "1920", "540", "88" }, Boxes(dialog, "textBoxHsyncDelay", "textBoxVsyncDelay", "textBoxInterlaceOffset", "textBoxActiveWidth", "textBoxActiveHeight", "textBoxHsyncPlacement"));
+            // A vsync delay past its 6 bits leaves the hsync delay alone.
+            Fill(dialog, "textBoxVsyncDelay", "84");
+            Click(dialog, "buttonIntToTable33");
+            Assert.Equal(new[] { "{0x25,0x14,0x2f,0x00,0x21,0xc0}", "{0x00,0x80}" }, Boxes(dialog, "textBoxTable33", "textBoxMsb"));
+            // A missing value rebuilds no table.
+            Fill(dialog, "textBoxActiveWidth", "");
+            Assert.Contains("missing values", MessageAfterClick(s, dialog, "buttonIntToTable33"));
+            Assert.Equal(new[] { "{0x25,0x14,0x2f,0x00,0x21,0xc0}", "{0x16,0x02,0xc0,0x10,0x05,0x7}", "{0x00,0x80}" }, Boxes(dialog, "textBoxTable33", "textBoxTable35", "textBoxMsb"));
+
+            Fill(dialog, "textBoxTable33", "{0x25,0x14}");
+            Assert.Contains("not enough arguments", MessageAfterClick(s, dialog, "buttonTable33ToInt"));
+            Assert.Equal("1172", Boxes(dialog, "textBoxHsyncDelay")[0]);
             dialog.Invoke(new System.Action(() => dialog.Close()));
         }
 
