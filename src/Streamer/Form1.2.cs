@@ -397,6 +397,7 @@ namespace Streamer
             clEndbar = Color.FromArgb(255 - trackBarTransparency.Value, clEndbar);
             aBrush = new SolidBrush(clEndbar);
             g.FillRectangle(aBrush, endbarLeft, bobblerTop, endbarWidth, bobblerHeight);
+            aBrush.Dispose();
 
             // draw the streamer
             int streamerLeft = (1920 - trackBarWidth.Value) / 2 * pictureBoxPunch.Width / 1920;
@@ -407,10 +408,13 @@ namespace Streamer
             clStreamer = Color.FromArgb(255 - trackBarTransparency.Value, clStreamer);
             aBrush = new SolidBrush(clStreamer);
             g.FillRectangle(aBrush, streamerLeft, bobblerTop, streamerWidth, bobblerHeight);
+            aBrush.Dispose();
 
             // draw the punch
             aBrush = new SolidBrush(clPunch);
             g.FillEllipse(aBrush, x, y, 2 * r, 2 * r);
+            aBrush.Dispose();
+            g.Dispose();
             pictureBoxPunch.Image = bm;
 
             drawLtc();
@@ -567,6 +571,8 @@ namespace Streamer
             int r = ((color & 1) == 1) ? 0 : 255;
             Color c = Color.FromArgb(b, gr, r);
             g.Clear(c);
+            g.Dispose();
+            if (pb.Image != null) pb.Image.Dispose();
             pb.Image = bm;
         }
         #region [set color by mouse]

@@ -367,7 +367,7 @@ namespace Streamer {
                 // 12 bits hold the colours.
                 checkBoxRevPunch1.Checked = (k & 4096) == 4096;
                 checkBoxRevPunch2.Checked = (k & 8192) == 8192;
-                checkBoxRevPunch3.Checked = (k & numHistoryChars) == numHistoryChars;
+                checkBoxRevPunch3.Checked = (k & 16384) == 16384;
                 checkBoxRevPunch4.Checked = (k & 32768) == 32768;
                 // Four 3-bit colour indexes are packed with punch 0 in the lowest bits. For
                 // example, 0x0A1 gives punch 0 colour 1, punch 1 colour 4, punch 2 colour 2 and

@@ -600,7 +600,7 @@ namespace Streamer
                     try
                     {
                         FileInfo fi = new FileInfo(paths[0]);
-                        System.IO.FileStream fs = System.IO.File.Open(paths[0], System.IO.FileMode.Open);
+                        System.IO.FileStream fs = System.IO.File.Open(paths[0], System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
                         StreamReader sr = new StreamReader(fs);
                         // Selects LTC, which also sends the mode flags through the radio button
                         // handler.
@@ -645,6 +645,7 @@ namespace Streamer
                     catch(Exception ex)
                     {
                         Console.WriteLine(ex.ToString());
+                        MessageBox.Show(ex.Message);
                     }
                 }
             }

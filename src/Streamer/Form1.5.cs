@@ -31,7 +31,7 @@ namespace Streamer {
           this.Cursor = Cursors.Arrow;
           Cursor.Show();
         } else {
-          var fileStream = File.Open(file, FileMode.Open);
+          var fileStream = File.Open(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
           using (StreamReader streamReader = new StreamReader(fileStream)) {
             content = streamReader.ReadToEnd();
             streamReader.Close();
@@ -179,10 +179,13 @@ namespace Streamer {
     }
 
     private void sendDtCueRowTrigger(int rowIndex) {
-      // This uses direct casts with no type check, so a non-string cell throws. Rows lacking a
-      // valid time-in are still skipped below.
-      string tinTc = (string)dtCue.Rows[rowIndex][0];
-      string toutTc = (string)dtCue.Rows[rowIndex][1];
+      // The new row has no cue, and an empty cell reads as "", as in sendDtCueRowData. Rows
+      // lacking a valid time-in are skipped below.
+      if (dtCue.Rows.Count <= rowIndex) {
+        return;
+      }
+      string tinTc = (dtCue.Rows[rowIndex][0].GetType().ToString().Equals("System.String")) ? (string)dtCue.Rows[rowIndex][0] : "";
+      string toutTc = (dtCue.Rows[rowIndex][1].GetType().ToString().Equals("System.String")) ? (string)dtCue.Rows[rowIndex][1] : "";
 
       // First, make sure Time-in is valid timecode
       Regex r = new Regex("((([0-1][0-9])|([2][0-3]))[:.][0-5][0-9][:.][0-5][0-9][:.][0-2][0-9])");

@@ -21,8 +21,8 @@ namespace Streamer
         public static extern int SendMessage(
         IntPtr hWnd,      // handle to destination window 
         uint Msg,         // message 
-        long wParam,  // first message parameter 
-        long lParam   // second message parameter 
+        IntPtr wParam,  // first message parameter 
+        IntPtr lParam   // second message parameter 
         );
         private const int numHistoryChars = 0x4000;
         private const byte NOTE_ON = 0x90;
@@ -295,7 +295,7 @@ namespace Streamer
             long lParam = 4 | wParam;
             // 0x115 is WM_VSCROLL. The request is sent after the text is replaced so the receive
             // box ends up showing the newest lines rather than the top of the buffer.
-            SendMessage(richTextBoxReceive.Handle, 0x115, lParam, 0);
+            SendMessage(richTextBoxReceive.Handle, 0x115, (IntPtr)lParam, IntPtr.Zero);
             // Where WM_VSCROLL is not answered (Mono), the caret at the end brings the newest line
             // into sight; only while the box shows, as Mono waits forever on a hidden box's scroll.
             if (richTextBoxReceive.Visible)
@@ -339,7 +339,9 @@ namespace Streamer
                 Color color = Color.FromArgb(r, g, b);
                 aBrush = new SolidBrush(color);
                 graphics.FillRectangle(aBrush, 20 * i, 0, 20, 20);
+                aBrush.Dispose();
             }
+            graphics.Dispose();
             pictureBoxBars.Image = (Image)outbmp;
             pictureBoxBars.Width = outbmp.Width;
             pictureBoxBars.Height = outbmp.Height;

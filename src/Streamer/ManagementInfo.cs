@@ -28,7 +28,7 @@ namespace Streamer
         disk = (ManagementObject)collEnum.Current;
         string diskInfo = disk.ToString();
 
-        string name = disk.GetPropertyValue("Name").ToString();
+        string name = disk.GetPropertyValue("Name")?.ToString();
         if (diskInfo.Contains("FTDIBUS"))
         {
           diskInfo = disk.GetPropertyValue("Name").ToString();

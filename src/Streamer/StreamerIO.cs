@@ -123,7 +123,7 @@ namespace Streamer
             DirectoryInfo di = new DirectoryInfo(@"\temp");
             if (!di.Exists)
                 Directory.CreateDirectory(@"\temp");
-            FileStream fs = File.Open(@"\temp\streamer.log", FileMode.OpenOrCreate);
+            FileStream fs = File.Open(@"\temp\streamer.log", FileMode.Create);
             StreamWriter sw = new StreamWriter(fs);
             sw.WriteLine(String.Format("number of FTDI ports: {0}", ports.Count));
 
@@ -177,6 +177,7 @@ namespace Streamer
                 }
                 catch
                 {
+                    if (sp != null) sp.Close();
                     sp = null;
                 }
             }
@@ -366,6 +367,15 @@ namespace Streamer
                         catch (Exception e)
                         {
                             Console.WriteLine(String.Format("mcsThread exception: {0}", e.ToString()));
+                            // A failed write or read counts as a try, as a timeout does; an abort
+                            // goes on to its own handler below.
+                            if (e is ThreadAbortException) throw;
+                            retry++;
+                            if (retry > 3)
+                            {
+                                ((StreamerIO)p).OnPropertyChanged("-");
+                                return;
+                            }
                         }
                 }
             }
@@ -388,6 +398,8 @@ namespace Streamer
             catch(Exception e)
             {
             	Console.WriteLine(String.Format("mcsThread exception: {0}", e.ToString()));
+                // No answer to "d 1", for one, ends the update with the failure.
+                ((StreamerIO)p).OnPropertyChanged("-");
             }
             
         }
@@ -431,7 +443,7 @@ namespace Streamer
                         Thread.Sleep(10);
                     }
                     // manage incoming bytes
-                    if (rxBuff.GetUpperBound(0) > 0)
+                    if (rxBuff.GetUpperBound(0) >= 0)
                     {
                         // Only the first byte decides. A buffer starting with 0xF0 is handed over
                         // whole as one packet, even if text follows it in the same read.
@@ -647,6 +659,7 @@ namespace Streamer
             catch (TimeoutException)
             {
                 Console.WriteLine("usbProc returned because of TimeoutException");
+                ((StreamerIO)p).OnPropertyChanged("fail timeout, no answer from VM-15");
             }
             catch (UnauthorizedAccessException)
             {

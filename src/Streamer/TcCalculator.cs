@@ -208,7 +208,7 @@ namespace Streamer
 		}
 
 		/// <summary>
-		/// Frames in 24 hours at the nominal rate: 24, 25 or 30 times 86400.
+		/// Frames in 24 hours: 24, 25 or 30 times 86400 at the nominal rates, 2589408 in drop-frame.
 		/// </summary>
 		private int FramesPerDay(TCTYPE tt)
 		{
@@ -219,6 +219,8 @@ namespace Streamer
 					return 2073600;
 				case TCTYPE.TC25:
 					return 2160000;
+				case TCTYPE.TCDF:
+					return 2589408;
 				default:
 					return 2592000;
 			}
@@ -862,8 +864,10 @@ namespace Streamer
 			int hh, mm, ss;
 			int fps = FPS (tcType);
 			// Drop-frame uses its own day of 2589408 frames (24 * 107892), split into hours of
-			// 107892, ten-minute blocks of 17982 and minutes of 1798. The other rates use fps *
-			// 86400.
+			// 107892 and ten-minute blocks of 17982. A block's first minute has 1800 frames and
+			// the other nine 1798, labelled from 02: 2 is taken off to find the minute and put back
+			// on its frames (the division truncates, so frames 0 and 1 stay in minute 0). The other
+			// rates use fps * 86400.
 			if (tcType == TCTYPE.TCDF)
 			{
 				ff %= 2589408;
@@ -872,9 +876,9 @@ namespace Streamer
 				ff %= 107892;
 				int tenMin = ff / 17982;
 				ff %= 17982;
-				mm = ff / 1798;
+				mm = (ff - 2) / 1798;
 				mm += tenMin * 10;
-				ff %= 1798;
+				ff = (ff - 2) % 1798 + 2;
 				ss = ff / 30;
 				ff %= 30;
 			}

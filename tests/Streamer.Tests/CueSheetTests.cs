@@ -74,7 +74,11 @@ namespace Streamer.Tests
             Assert.Equal(new[] { new[] { "1", "01:00:00:00", "---", "first goes on" }, new[] { "2", "01:00:01:00", "01:00:02:00", "second" },
                 new[] { "3", "01:00:06:00", "---", "third" }, new[] { "4", "01:00:07:00", "---", "fourth" } }, Shown());
             Assert.Equal(s.Ui(() => s.Get<TabControl>("tabControl1").Width - 10), s.Ui(() => s.Get<DataGridView>("dataGridViewCueSheet").Width));
-            DropCues("01:00:08:00 again");
+            // A file that another program holds open for writing drops as well.
+            string again = Path.Combine(s.Folder, "again.txt");
+            File.WriteAllLines(again, new[] { "01:00:08:00 again" });
+            using (new FileStream(again, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+                Drop(again);
             Assert.Equal(new[] { new[] { "1", "01:00:08:00", "---", "again" } }, Shown());
             s.Ui(() => s.Call("clearToolStripMenuItem_Click", null, System.EventArgs.Empty));
             Assert.Empty(Shown());
@@ -115,6 +119,16 @@ namespace Streamer.Tests
             Assert.Equal("h 0", s.Sent(mark)[0]);
             Assert.StartsWith("V ", s.Sent(mark)[2]);
             Assert.All(s.Sent(mark).Skip(3), l => Assert.StartsWith("f ", l));
+            // The new row among them sends nothing, and a cleared Out cell an empty out.
+            mark = s.Mark();
+            s.Ui(() =>
+            {
+                DataGridView grid = s.Get<DataGridView>("dataGridViewCueSheet");
+                grid.Rows[2].Cells[1].Value = System.DBNull.Value;
+                grid.Rows[3].Selected = true;
+            });
+            ClickRowHeader(1, true);
+            Assert.Equal(new[] { "h 0", "f 01:00:01:00 01:00:02:00", "V second", "f 01:00:00:00", "f 01:00:03:00" }, s.SentAfter(mark, 5));
         }
 
         [Fact]
@@ -185,6 +199,8 @@ namespace Streamer.Tests
                     s.Get<NumericUpDown>("numericUpDownDuration").Value = c.duration;
                     s.Get<ComboBox>("comboBoxMidiTcType").SelectedIndex = (int)c.type;
                 });
+                // The unit's answer to the streamer values they send comes back before the export.
+                s.Mark();
                 string path = Path.Combine(s.Folder, "subframe-" + c.type + "-" + c.duration + ".mid");
                 Export("exportMIDFileToolStripMenuItem_Click", path);
                 byte[] midi = File.ReadAllBytes(path);

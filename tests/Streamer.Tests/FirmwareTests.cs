@@ -111,6 +111,40 @@ namespace Streamer.Tests
             }
         }
 
+        [System.Runtime.InteropServices.DllImport("libc")]
+        static extern int kill(int pid, int signal);
+
+        /// <summary>
+        /// Stops (SIGSTOP) or lets go on (SIGCONT) the unit's process, found by its flash file.
+        /// </summary>
+        static void Signal(UnitSession s, int signal)
+        {
+            foreach (string proc in Directory.GetDirectories("/proc"))
+                if (File.Exists(proc + "/cmdline") && File.ReadAllText(proc + "/cmdline").Split('\0').Contains(s.FlashFile))
+                    kill(int.Parse(Path.GetFileName(proc)), signal);
+        }
+
+        const int SIGCONT = 18, SIGSTOP = 19;
+
+        [Fact]
+        public void UnitThatStopsAnsweringDuringTheLoaderEndsTheMicroUpdateWithTheFailure()
+        {
+            using (UnitSession s = new UnitSession())
+            {
+                OnSetupTab(s);
+                s.Ui(() => s.Call("fromDefaultToolStripMenuItem1_Click", null, System.EventArgs.Empty));
+                UnitSession.WaitFor(() => s.Ui(() => s.Get<Label>("labelProgress").Text).StartsWith("micro preload"), 20000);
+                Signal(s, SIGSTOP);
+                // The loader's 10 s read timeout; under Mono a collection while it waits starts it again.
+                UnitSession.WaitFor(() => Application.OpenForms.Count > 1, 40000);
+                Assert.Contains("fail timeout", UnitSession.CloseMessageBox(UnitSession.WaitForWindow(s.Form)));
+                Signal(s, SIGCONT);
+                // The unit's echo of the last loader byte and its ACK come ahead of the first reply.
+                s.Ui(() => s.Call("sendString", "J 9\r\n"));
+                AssertNormalHandlerBack(s);
+            }
+        }
+
         [Fact]
         public void OldBuildIsRefusedFromFile()
         {

@@ -21,7 +21,9 @@ namespace Streamer.Tests
             string list = Path.Combine(s.Folder, "ltc.txt");
             File.WriteAllLines(list, new[] { "01:00:00:00 first", "no timecode here", "01:00:10:00 01:00:12.05 second" });
             int mark = s.Mark();
-            s.Ui(() => s.Call("Form1_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { list }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy)));
+            // Held open for writing by another program, the list is still read.
+            using (new FileStream(list, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+                s.Ui(() => s.Call("Form1_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { list }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy)));
             UnitSession.WaitFor(() => s.Ui(() => s.Get<Label>("labelProgress").Text) == "success!");
             Assert.Equal(new[] { "h 0", "f 01:00:00:00", "f 01:00:10:00 01:00:12.05", "h" }, s.Sent(mark).Where(l => !l.StartsWith("X ")));
             Assert.Equal(2, s.Get<int>("fMax"));
