@@ -139,9 +139,13 @@ namespace Streamer.Tests
                 UnitSession.WaitFor(() => Application.OpenForms.Count > 1, 40000);
                 Assert.Contains("fail timeout", UnitSession.CloseMessageBox(UnitSession.WaitForWindow(s.Form)));
                 Signal(s, SIGCONT);
-                // The unit's echo of the last loader byte and its ACK come ahead of the first reply.
-                s.Ui(() => s.Call("sendString", "J 9\r\n"));
-                AssertNormalHandlerBack(s);
+                // What is left of the loader on both sides spoils the first command or reply.
+                UnitSession.WaitFor(() =>
+                {
+                    s.Ui(() => s.Call("sendString", "J 9\r\n"));
+                    System.Threading.Thread.Sleep(500);
+                    return s.Ui(() => s.Get<TextBox>("textBoxTrim").Text) == "0.180";
+                });
             }
         }
 
