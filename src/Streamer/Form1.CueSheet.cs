@@ -399,7 +399,7 @@ namespace Streamer {
       bw.Write(deltaTime(delta));
 
       // Write Note On
-      bw.Write((byte)0x90);
+      bw.Write(NOTE_ON);
       // Each cue is a Note On, channel 1, note 119, velocity 64.
       bw.Write((byte)119);
       bw.Write((byte)64);

@@ -1026,7 +1026,7 @@ namespace Streamer
         // Set desktop work area
         public static int SetWorkspace(Form1.RECT oRect)
         {
-            return SystemParametersInfo(Form1.SPI_SETWORKAREA, 0, oRect, 2);
+            return SystemParametersInfo(Form1.SPI_SETWORKAREA, 0, oRect, SPIF_SENDCHANGE);
         }
 
         private void dataGridViewCueSheet_CellEndEdit(object sender, DataGridViewCellEventArgs e)

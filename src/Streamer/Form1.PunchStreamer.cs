@@ -92,7 +92,7 @@ namespace Streamer
             if (zeroDuration)
             {
                 // trigger it
-                byte[] buffer = { 0x90, 0x78, 0x40 };
+                byte[] buffer = { NOTE_ON, 0x78, 0x40 };
                 sendBytes(buffer);
             }
         }
@@ -269,7 +269,7 @@ namespace Streamer
         private void buttonTrigger_Click(object sender, EventArgs e)
         {
             // trigger it
-            byte[] buffer = {0x90, 0x77, 0x40 };
+            byte[] buffer = {NOTE_ON, 0x77, 0x40 };
             sendBytes(buffer);
         }
 
@@ -305,7 +305,7 @@ namespace Streamer
         private void buttonPunchTrigger_Click(object sender, EventArgs e)
         {
             // trigger it
-            byte[] buffer = { 0x90, 0x78, 0x40 };
+            byte[] buffer = { NOTE_ON, 0x78, 0x40 };
             sendBytes(buffer);
         }
 
@@ -611,7 +611,7 @@ namespace Streamer
             }
             // Sent on every click, whether or not a colour was picked. Streamer boxes 0-3 use
             // notes 0x7C-0x7F.
-            byte[] buffer = { 0x90, 0x7C, 0x40 };
+            byte[] buffer = { NOTE_ON, 0x7C, 0x40 };
             sendBytes(buffer);
         }
 
@@ -636,7 +636,7 @@ namespace Streamer
                 byte[] arrSendByte = System.Text.Encoding.UTF8.GetBytes("F\r\n");
                 sendBytes(arrSendByte);
             }
-            byte[] buffer = { 0x90, 0x7D, 0x40 };
+            byte[] buffer = { NOTE_ON, 0x7D, 0x40 };
             sendBytes(buffer);
         }
 
@@ -659,7 +659,7 @@ namespace Streamer
                 byte[] arrSendByte = System.Text.Encoding.UTF8.GetBytes("F\r\n");
                 sendBytes(arrSendByte);
             }
-            byte[] buffer = { 0x90, 0x7E, 0x40 };
+            byte[] buffer = { NOTE_ON, 0x7E, 0x40 };
             sendBytes(buffer);
         }
 
@@ -682,7 +682,7 @@ namespace Streamer
                 byte[] arrSendByte = System.Text.Encoding.UTF8.GetBytes("F\r\n");
                 sendBytes(arrSendByte);
             }
-            byte[] buffer = { 0x90, 0x7F, 0x40 };
+            byte[] buffer = { NOTE_ON, 0x7F, 0x40 };
             sendBytes(buffer);
         }
 
@@ -728,7 +728,7 @@ namespace Streamer
                 bDrawPunch = true;
             }
             // Punch boxes 0-3 use notes 0x78-0x7B.
-            byte[] buffer = { 0x90, 0x78, 0x40 };
+            byte[] buffer = { NOTE_ON, 0x78, 0x40 };
             sendBytes(buffer);
         }
 
@@ -751,7 +751,7 @@ namespace Streamer
                 byte[] arrSendByte = System.Text.Encoding.UTF8.GetBytes("F\r\n");
                 sendBytes(arrSendByte);
             }
-            byte[] buffer = { 0x90, 0x79, 0x40 };
+            byte[] buffer = { NOTE_ON, 0x79, 0x40 };
             sendBytes(buffer);
         }
 
@@ -774,7 +774,7 @@ namespace Streamer
                 byte[] arrSendByte = System.Text.Encoding.UTF8.GetBytes("F\r\n");
                 sendBytes(arrSendByte);
             }
-            byte[] buffer = { 0x90, 0x7A, 0x40 };
+            byte[] buffer = { NOTE_ON, 0x7A, 0x40 };
             sendBytes(buffer);
         }
 
@@ -797,7 +797,7 @@ namespace Streamer
                 byte[] arrSendByte = System.Text.Encoding.UTF8.GetBytes("F\r\n");
                 sendBytes(arrSendByte);
             }
-            byte[] buffer = { 0x90, 0x7B, 0x40 };
+            byte[] buffer = { NOTE_ON, 0x7B, 0x40 };
             sendBytes(buffer);
         }
         #endregion

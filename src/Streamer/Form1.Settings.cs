@@ -112,42 +112,42 @@ namespace Streamer {
         private void pictureBoxStreamer0_Click(object sender, EventArgs e) {
             // Each colour box sends a fixed 3-byte message; the second byte differs per streamer
             // or punch.
-            byte[] array = new byte[] { 0x90, 0x7c, 0x40 };
+            byte[] array = new byte[] { NOTE_ON, 0x7c, 0x40 };
             sendBytes(array);
         }
 
         private void pictureBoxStreamer1_Click(object sender, EventArgs e) {
-            byte[] array = new byte[] { 0x90, 0x7d, 0x40 };
+            byte[] array = new byte[] { NOTE_ON, 0x7d, 0x40 };
             sendBytes(array);
         }
 
         private void pictureBoxStreamer2_Click(object sender, EventArgs e) {
-            byte[] array = new byte[] { 0x90, 0x7e, 0x40 };
+            byte[] array = new byte[] { NOTE_ON, 0x7e, 0x40 };
             sendBytes(array);
         }
 
         private void pictureBoxStreamer3_Click(object sender, EventArgs e) {
-            byte[] array = new byte[] { 0x90, 0x7f, 0x40 };
+            byte[] array = new byte[] { NOTE_ON, 0x7f, 0x40 };
             sendBytes(array);
         }
 
         private void pictureBoxPunch0_Click(object sender, EventArgs e) {
-            byte[] array = new byte[] { 0x90, 0x78, 0x40 };
+            byte[] array = new byte[] { NOTE_ON, 0x78, 0x40 };
             sendBytes(array);
         }
 
         private void pictureBoxPunch1_Click(object sender, EventArgs e) {
-            byte[] array = new byte[] { 0x90, 0x79, 0x40 };
+            byte[] array = new byte[] { NOTE_ON, 0x79, 0x40 };
             sendBytes(array);
         }
 
         private void pictureBoxPunch2_Click(object sender, EventArgs e) {
-            byte[] array = new byte[] { 0x90, 0x7a, 0x40 };
+            byte[] array = new byte[] { NOTE_ON, 0x7a, 0x40 };
             sendBytes(array);
         }
 
         private void pictureBoxPunch3_Click(object sender, EventArgs e) {
-            byte[] array = new byte[] { 0x90, 0x7b, 0x40 };
+            byte[] array = new byte[] { NOTE_ON, 0x7b, 0x40 };
             sendBytes(array);
         }
 
@@ -193,7 +193,7 @@ namespace Streamer {
             toolTip.SetToolTip(this.checkBoxPictureWhenStopped, "defeats 'show picture only during cue' when stopped ");
             toolTip.SetToolTip(this.dataGridViewCueSheet, "select a range of rows to send multiple triggers, one row to send trigger and text");
             // This needs at least four items in comboBoxMidiTcType, or setting the index throws.
-            this.comboBoxMidiTcType.SelectedIndex = 3;
+            this.comboBoxMidiTcType.SelectedIndex = (int)TCTYPE.TC30;
         }
 
         private void numericUpDownTopMask_ValueChanged(object sender, EventArgs e) {
@@ -304,7 +304,7 @@ namespace Streamer {
             if (int.TryParse(textBoxNote.Text, out note) && int.TryParse(textBoxVelocity.Text, out velocity)) {
                 // Note and velocity are cast to bytes, so values over 255 keep only their low 8
                 // bits.
-                byte[] array = {(byte)0x90, (byte)note, (byte)velocity};
+                byte[] array = {NOTE_ON, (byte)note, (byte)velocity};
                 sendBytes(array);
             }
         }

@@ -289,13 +289,13 @@ namespace Streamer
             {
                 richTextBoxReceive.Text = richTextBoxReceive.Text.Remove(0, richTextBoxReceive.Text.Length - numHistoryChars);
             }
-            // 0x7FFF0000 puts 0x7FFF in the high word of wParam and lParam ORs in 4 as the low
-            // word, giving a single scroll request with a large position.
+            // 0x7FFF0000 puts 0x7FFF in the high word of wParam and lParam ORs in SB_THUMBPOSITION
+            // as the low word, giving a single scroll request with a large position.
             long wParam = 0x7FFF0000;
-            long lParam = 4 | wParam;
-            // 0x115 is WM_VSCROLL. The request is sent after the text is replaced so the receive
-            // box ends up showing the newest lines rather than the top of the buffer.
-            SendMessage(richTextBoxReceive.Handle, 0x115, (IntPtr)lParam, IntPtr.Zero);
+            long lParam = (long)ScrollBarCommands.SB_THUMBPOSITION | wParam;
+            // The request is sent after the text is replaced so the receive box ends up showing
+            // the newest lines rather than the top of the buffer.
+            SendMessage(richTextBoxReceive.Handle, (uint)Message.WM_VSCROLL, (IntPtr)lParam, IntPtr.Zero);
             // Where WM_VSCROLL is not answered (Mono), the caret at the end brings the newest line
             // into sight; only while the box shows, as Mono waits forever on a hidden box's scroll.
             if (richTextBoxReceive.Visible)

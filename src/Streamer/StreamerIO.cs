@@ -622,7 +622,7 @@ namespace Streamer
                 demand = 0;
                 demand = (byte)(((StreamerIO)p).sp.ReadByte());
                 // After the loader, a single ACK byte (6) is required before any records are sent.
-                if (demand != 6)
+                if (demand != ACK)
                 {
                     ((StreamerIO)p).OnPropertyChanged(String.Format("fail first ACK"));
                     return;
@@ -638,7 +638,7 @@ namespace Streamer
                     // Every record line needs its own ACK. Any other byte stops the upload partway
                     // and is reported with the record index and text.
                     demand = (byte)(((StreamerIO)p).sp.ReadByte());
-                    if (demand != 6)
+                    if (demand != ACK)
                     {
                         ((StreamerIO)p).OnPropertyChanged(String.Format("fail 0x{0:x}, {1} of {2} records written, {3}, FLASH corrupted!", demand, i,  ((StreamerIO)p).cmdList.Count, ((StreamerIO)p).cmdList[i]));
                         return;

@@ -801,11 +801,10 @@ namespace Streamer
 		/// <returns>a time code string.</returns>
 		public string Tc4800thsToTc(int tc4800ths, TCTYPE tcType, bool subfrs)
         {
-			// 414720000 is 24 hours of 4800ths. The add below moves negative remainders into
-			// range.
-			tc4800ths = tc4800ths % 414720000;
+			// The add below moves negative remainders into range.
+			tc4800ths = tc4800ths % Tc4800thsPerDay;
 			int subfrsVal = 0;
-            if (tc4800ths < 0) tc4800ths += 414720000;
+            if (tc4800ths < 0) tc4800ths += Tc4800thsPerDay;
             int nFr = 0;
             switch (tcType)
             {
@@ -1021,11 +1020,11 @@ namespace Streamer
 			a4800ths -= b4800ths;
 			// The remainder keeps the sign of the difference. One further wrap brings it into plus
 			// or minus 207360000, which is half a day.
-			a4800ths %= (414720000);
+			a4800ths %= Tc4800thsPerDay;
 			if (a4800ths < (-207360000))
-				a4800ths += (414720000);
+				a4800ths += Tc4800thsPerDay;
 			else if (a4800ths > 207360000)
-				a4800ths -= 414720000;
+				a4800ths -= Tc4800thsPerDay;
 			return a4800ths;
         }
 	}
