@@ -53,7 +53,7 @@ namespace Streamer {
           Regex r = new Regex("((([0-1][0-9])|([2][0-3]))[:.][0-5][0-9][:.][0-5][0-9][:.][0-2][0-9])");
 
           MatchCollection matches = r.Matches(parsingLine);
-          string againTmc = "";
+          string inTmc = "";
           string outTmc = "---";
           string text = "";
           DataRow row;
@@ -75,27 +75,27 @@ namespace Streamer {
               continue;
             case 1:
               // We've found 1 timecode.  Time-in only
-              againTmc = matches[0].Value;
+              inTmc = matches[0].Value;
               // The cue text is whatever follows the first occurrence of the time-in. Leading
               // blanks and tabs are removed.
-              text = parsingLine.Substring(parsingLine.IndexOf(againTmc) + againTmc.Length);
+              text = parsingLine.Substring(parsingLine.IndexOf(inTmc) + inTmc.Length);
               text = text.TrimStart(' ', '\t');
               row = dtCue.NewRow();
-              row[0] = againTmc;
+              row[0] = inTmc;
               row[1] = outTmc;
               row[2] = text;
               dtCue.Rows.Add(row);
               break;
             case 2:
               // We've found 2 timecodes.  Time-in and Time-out
-              againTmc = matches[0].Value;
+              inTmc = matches[0].Value;
               outTmc = matches[1].Value;
               // LastIndexOf is used so that when in and out are equal, the text starts after the
               // second copy.
               text = parsingLine.Substring(parsingLine.LastIndexOf(outTmc) + outTmc.Length);
               text = text.TrimStart(' ');
               row = dtCue.NewRow();
-              row[0] = againTmc;
+              row[0] = inTmc;
               row[1] = outTmc;
               row[2] = text;
               dtCue.Rows.Add(row);
@@ -284,35 +284,35 @@ namespace Streamer {
       // The offset is the negated duration value times 4800, so the start event's timecode is
       // the frame that offset in 4800ths falls in, rounded down; BinaryFramesToTc wraps the
       // negative frame count by the rate's own day.
-      double actualFrameRate = -(double)numericUpDownDuration.Value;
-      actualFrameRate *= 4800.0;
-      start = tc.BinaryFramesToTc((int)Math.Floor(Convert.ToInt32(actualFrameRate) / (double)tc.Tc4800thsPerFrame((TCTYPE)comboBoxMidiTcType.SelectedIndex)), (TCTYPE)comboBoxMidiTcType.SelectedIndex);
+      double offset4800ths = -(double)numericUpDownDuration.Value;
+      offset4800ths *= 4800.0;
+      start = tc.BinaryFramesToTc((int)Math.Floor(Convert.ToInt32(offset4800ths) / (double)tc.Tc4800thsPerFrame((TCTYPE)comboBoxMidiTcType.SelectedIndex)), (TCTYPE)comboBoxMidiTcType.SelectedIndex);
       start_time[4] = Convert.ToByte(start.Substring(0, 2));
       start_time[5] = Convert.ToByte(start.Substring(3, 2));
       start_time[6] = Convert.ToByte(start.Substring(6, 2));
       start_time[7] = Convert.ToByte(start.Substring(9, 2));
       // The remainder of the offset within that frame (a day of 4800ths holds whole frames at
       // every rate) is scaled to hundredths of a frame (0 to 99), the fractional-frame byte.
-      actualFrameRate = tc.Tc4800thsMod24Hrs(Convert.ToInt32(actualFrameRate)) % tc.Tc4800thsPerFrame((TCTYPE)comboBoxMidiTcType.SelectedIndex);
-      actualFrameRate *= 100.0;
-      actualFrameRate /= tc.Tc4800thsPerFrame((TCTYPE)comboBoxMidiTcType.SelectedIndex);
-      start_time[8] = Convert.ToByte(actualFrameRate);
+      offset4800ths = tc.Tc4800thsMod24Hrs(Convert.ToInt32(offset4800ths)) % tc.Tc4800thsPerFrame((TCTYPE)comboBoxMidiTcType.SelectedIndex);
+      offset4800ths *= 100.0;
+      offset4800ths /= tc.Tc4800thsPerFrame((TCTYPE)comboBoxMidiTcType.SelectedIndex);
+      start_time[8] = Convert.ToByte(offset4800ths);
       // Bits 5-6 of the hour byte carry the frame-rate type from the combo box index. The hour
       // itself keeps only its low 5 bits.
       start_time[4] = (byte)(((int)comboBoxMidiTcType.SelectedIndex << 5) | (start_time[4] & (0x1f)));
       bw.Write(start_time);
 
       // Write tempo
-      byte[] time_signature = { 0x00, 0xff, 0x51, 0x03, 0x07, 0xa1, 0x20 };
+      byte[] tempo = { 0x00, 0xff, 0x51, 0x03, 0x07, 0xa1, 0x20 };
       // Picks the tempo in microseconds per quarter note. 0x07A120 is 500000; 0x07A314 is 500500,
       // a 1.001 stretch. The value is stored big-endian in bytes 4..6 of the tempo event.
       int microseconds = (checkBoxPulldown.Checked)? 0x0007a120 : 0x0007A314;
-      time_signature[6] = (byte)(microseconds & 0xff);
+      tempo[6] = (byte)(microseconds & 0xff);
       microseconds >>= 8;
-      time_signature[5] = (byte)(microseconds & 0xff);
+      tempo[5] = (byte)(microseconds & 0xff);
       microseconds >>= 8;
-      time_signature[4] = (byte)(microseconds & 0xff);
-      bw.Write(time_signature);
+      tempo[4] = (byte)(microseconds & 0xff);
+      bw.Write(tempo);
 
       // First track done.  Add the Cues
       for (int rowIx = 0; rowIx < dtCue.Rows.Count; rowIx++) {
@@ -337,14 +337,14 @@ namespace Streamer {
 
       // Write the Buffer length
       int bufLen = (int)mem.Length - 8;
-      byte[] playing = mem.ToArray();
-      playing[7] = (byte)(bufLen & 0xff);
+      byte[] track = mem.ToArray();
+      track[7] = (byte)(bufLen & 0xff);
       bufLen >>= 8;
-      playing[6] = (byte)(bufLen & 0xff);
+      track[6] = (byte)(bufLen & 0xff);
       bufLen >>= 8;
-      playing[5] = (byte)(bufLen & 0xff);
+      track[5] = (byte)(bufLen & 0xff);
       bufLen >>= 8;
-      playing[4] = (byte)(bufLen & 0xff);
+      track[4] = (byte)(bufLen & 0xff);
 
       // Choose output file
       Stream myStream;
@@ -356,7 +356,7 @@ namespace Streamer {
         if ((myStream = saveFileDialog1.OpenFile()) != null) {
           bw = new BinaryWriter(myStream);
           bw.Write(header, 0, header.GetUpperBound(0) + 1);
-          bw.Write(playing, 0, playing.GetUpperBound(0) + 1);
+          bw.Write(track, 0, track.GetUpperBound(0) + 1);
           bw.Flush();
 
           myStream.Close();

@@ -771,20 +771,20 @@ namespace Streamer
             {
                 // Dragging an annunciator that is off switches it to rehearse.
                 if (radioButtonAnnunciatorOff.Checked) radioButtonAnnunciatorRehearse.Checked = true;
-                Point ltcPoint;
-                ltcPoint = pictureBoxAnnunciator.Location;
-                ltcPoint.X += e.X - pictureBoxAnnunciator.Width / 2;
-                ltcPoint.Y += e.Y - pictureBoxAnnunciator.Height / 2;
+                Point annunciatorPoint;
+                annunciatorPoint = pictureBoxAnnunciator.Location;
+                annunciatorPoint.X += e.X - pictureBoxAnnunciator.Width / 2;
+                annunciatorPoint.Y += e.Y - pictureBoxAnnunciator.Height / 2;
 
                 Point punchPoint = pictureBoxPunch.Location;
-                if (ltcPoint.X < punchPoint.X) ltcPoint.X = punchPoint.X;
-                if (ltcPoint.Y < punchPoint.Y) ltcPoint.Y = punchPoint.Y;
-                if (ltcPoint.X > punchPoint.X + pictureBoxPunch.Width - pictureBoxAnnunciator.Width)
-                    ltcPoint.X = punchPoint.X + pictureBoxPunch.Width - pictureBoxAnnunciator.Width;
-                if (ltcPoint.Y > punchPoint.Y + pictureBoxPunch.Height - pictureBoxAnnunciator.Height)
-                    ltcPoint.Y = punchPoint.Y + pictureBoxPunch.Height - pictureBoxAnnunciator.Height;
+                if (annunciatorPoint.X < punchPoint.X) annunciatorPoint.X = punchPoint.X;
+                if (annunciatorPoint.Y < punchPoint.Y) annunciatorPoint.Y = punchPoint.Y;
+                if (annunciatorPoint.X > punchPoint.X + pictureBoxPunch.Width - pictureBoxAnnunciator.Width)
+                    annunciatorPoint.X = punchPoint.X + pictureBoxPunch.Width - pictureBoxAnnunciator.Width;
+                if (annunciatorPoint.Y > punchPoint.Y + pictureBoxPunch.Height - pictureBoxAnnunciator.Height)
+                    annunciatorPoint.Y = punchPoint.Y + pictureBoxPunch.Height - pictureBoxAnnunciator.Height;
 
-                pictureBoxAnnunciator.Location = ltcPoint;
+                pictureBoxAnnunciator.Location = annunciatorPoint;
 
                 annunciatorDowncount = 3;
             }

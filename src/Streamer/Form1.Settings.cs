@@ -522,7 +522,7 @@ namespace Streamer {
             // Suppress the change handlers while controls are set from a device reply, so they do
             // not echo commands back. The prior flag value, not false, is restored so an outer
             // caller that also set it stays suppressed.
-            bool boo = skipRadioButtons;
+            bool savedSkipRadioButtons = skipRadioButtons;
             string[] tokens = s.Split();
             // The reply must be a U line with tokens up to the size field at index 6.
             if (!tokens[0].Equals("U") || tokens.GetUpperBound(0) < 6) return;
@@ -575,7 +575,7 @@ namespace Streamer {
                 }
             }
             drawAnnunciator();
-            skipRadioButtons = boo;
+            skipRadioButtons = savedSkipRadioButtons;
         }
 
         void setAnnunciator() {

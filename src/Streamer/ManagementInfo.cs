@@ -17,7 +17,7 @@ namespace Streamer
     {
       // This disk drive query is replaced before its results are read.
       ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * from Win32_DiskDrive");
-      ManagementObjectCollection coll = searcher.Get(); ManagementObject disk;
+      ManagementObjectCollection coll = searcher.Get(); ManagementObject entity;
       ManagementObjectCollection.ManagementObjectEnumerator collEnum = coll.GetEnumerator();
       searcher = new ManagementObjectSearcher("Select * from Win32_PnPEntity");
       coll = searcher.Get(); collEnum = coll.GetEnumerator();
@@ -25,16 +25,16 @@ namespace Streamer
 
       while (collEnum.MoveNext())
       {
-        disk = (ManagementObject)collEnum.Current;
-        string diskInfo = disk.ToString();
+        entity = (ManagementObject)collEnum.Current;
+        string entityInfo = entity.ToString();
 
-        string name = disk.GetPropertyValue("Name")?.ToString();
-        if (diskInfo.Contains("FTDIBUS"))
+        string name = entity.GetPropertyValue("Name")?.ToString();
+        if (entityInfo.Contains("FTDIBUS"))
         {
-          diskInfo = disk.GetPropertyValue("Name").ToString();
+          entityInfo = entity.GetPropertyValue("Name").ToString();
           string s = "(";
           string t = ")";
-          string i = diskInfo;
+          string i = entityInfo;
           string[] result;
           // Split on both brackets makes element 1 the text inside the first "(...)"; a name
           // without brackets has no element 1 and throws.
@@ -54,30 +54,30 @@ namespace Streamer
     public List<string> GetCOMInfo()
     {
       ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * from Win32_SerialPort");
-      ManagementObjectCollection coll = searcher.Get(); ManagementObject disk;
+      ManagementObjectCollection coll = searcher.Get(); ManagementObject entity;
       ManagementObjectCollection.ManagementObjectEnumerator collEnum = coll.GetEnumerator();
       List<string> list = new List<string>();
 
       while (collEnum.MoveNext())
       {
-        disk = (ManagementObject)collEnum.Current;
-        list.Add(disk.GetPropertyValue("DeviceID").ToString());
+        entity = (ManagementObject)collEnum.Current;
+        list.Add(entity.GetPropertyValue("DeviceID").ToString());
       }
 
       searcher = new ManagementObjectSearcher("Select * from Win32_PnPEntity");
       coll = searcher.Get(); collEnum = coll.GetEnumerator();
       while (collEnum.MoveNext())
       {
-        disk = (ManagementObject)collEnum.Current;
-        string diskInfo = disk.ToString();
+        entity = (ManagementObject)collEnum.Current;
+        string entityInfo = entity.ToString();
 
-        if (diskInfo.Contains("ESU-400"))
+        if (entityInfo.Contains("ESU-400"))
         {
-          PropertyDataCollection moCollection1 = disk.Properties;
-          diskInfo = (string)disk.GetPropertyValue("Name");
+          PropertyDataCollection moCollection1 = entity.Properties;
+          entityInfo = (string)entity.GetPropertyValue("Name");
           string s = "(";
           string t = ")";
-          string i = diskInfo;
+          string i = entityInfo;
           string[] result;
           result = i.Split(s[0], t[0]);
 
@@ -95,7 +95,7 @@ namespace Streamer
     public List<string> GetManagementInfo()
     {
       ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * from Win32_USBControllerDevice");
-      ManagementObjectCollection coll = searcher.Get(); ManagementObject disk;
+      ManagementObjectCollection coll = searcher.Get(); ManagementObject entity;
       ManagementObjectCollection.ManagementObjectEnumerator collEnum = coll.GetEnumerator();
       searcher = new ManagementObjectSearcher("Select * from Win32_PnPEntity");
       coll = searcher.Get(); collEnum = coll.GetEnumerator();
@@ -103,14 +103,14 @@ namespace Streamer
 
       while (collEnum.MoveNext())
       {
-        disk = (ManagementObject)collEnum.Current;
-        string diskInfo = disk.ToString();
-        if (diskInfo.Contains("FTDIBUS"))
+        entity = (ManagementObject)collEnum.Current;
+        string entityInfo = entity.ToString();
+        if (entityInfo.Contains("FTDIBUS"))
         {
-          diskInfo = disk.GetPropertyValue("Name").ToString();
+          entityInfo = entity.GetPropertyValue("Name").ToString();
           string s = "(";
           string t = ")";
-          string i = diskInfo;
+          string i = entityInfo;
           string[] result;
           result = i.Split(s[0], t[0]);
 

@@ -31,15 +31,15 @@ namespace deGenerator
 
       string[] muxsplit = textBoxMsb.Text.Trim(new char[] { ' ', '{', ',', ';', '}' }).Split(new char[] { ' ', '{', ',', ';', '}' }, StringSplitOptions.RemoveEmptyEntries);
 
-      byte[] muxlsbs = new byte[2];
-      muxlsbs.Initialize();
+      byte[] muxmsbs = new byte[2];
+      muxmsbs.Initialize();
 
       // With fewer than two msb tokens both msb bytes stay zero, so the high bits added below are
       // zero; a token that is too short or fails to parse leaves its byte zero too.
       if (muxsplit.GetUpperBound(0) >= 1)
       {
-         if (muxsplit[0].Length > 1) byte.TryParse(muxsplit[0].Substring(2), System.Globalization.NumberStyles.HexNumber, null, out muxlsbs[0]);
-         if (muxsplit[1].Length > 1) byte.TryParse(muxsplit[1].Substring(2), System.Globalization.NumberStyles.HexNumber, null, out muxlsbs[1]);
+         if (muxsplit[0].Length > 1) byte.TryParse(muxsplit[0].Substring(2), System.Globalization.NumberStyles.HexNumber, null, out muxmsbs[0]);
+         if (muxsplit[1].Length > 1) byte.TryParse(muxsplit[1].Substring(2), System.Globalization.NumberStyles.HexNumber, null, out muxmsbs[1]);
       }
 
       byte[] bytes = new byte[split.GetUpperBound(0) + 1];
@@ -82,10 +82,10 @@ namespace deGenerator
       // Active height is the top 12 bits of bytes 4 and 5; the low nibble of byte 5 is dropped.
       uactiveheight >>= 4;
 
-      ushort uhsyncdelaymsb = (ushort)(muxlsbs[1] & 0x80);
-      ushort uvsyncdelaymsb = (ushort)(muxlsbs[1] & 0x60);
-      ushort uinterlacedelaymsb = (ushort)(muxlsbs[1] & 0x10);
-      ushort uactiveheightmsb = (ushort)(muxlsbs[1] & 0x08);
+      ushort uhsyncdelaymsb = (ushort)(muxmsbs[1] & 0x80);
+      ushort uvsyncdelaymsb = (ushort)(muxmsbs[1] & 0x60);
+      ushort uinterlacedelaymsb = (ushort)(muxmsbs[1] & 0x10);
+      ushort uactiveheightmsb = (ushort)(muxmsbs[1] & 0x08);
 
       // Msb bit 7 shifted left 3 lands on bit 10, just above the 10-bit hsync delay.
       uhsyncdelaymsb <<= 3;
@@ -124,13 +124,13 @@ namespace deGenerator
 
       string[] muxsplit = textBoxMsb.Text.Trim(new char[] { ' ', '{', ',', ';', '}' }).Split(new char[] { ' ', '{', ',', ';', '}' }, StringSplitOptions.RemoveEmptyEntries);
 
-      byte[] muxlsbs = new byte[2];
-      muxlsbs.Initialize();
+      byte[] muxmsbs = new byte[2];
+      muxmsbs.Initialize();
 
       if (muxsplit.GetUpperBound(0) >= 1)
       {
-        if (muxsplit[0].Length > 1) byte.TryParse(muxsplit[0].Substring(2), System.Globalization.NumberStyles.HexNumber, null, out muxlsbs[0]);
-        if (muxsplit[1].Length > 1) byte.TryParse(muxsplit[1].Substring(2), System.Globalization.NumberStyles.HexNumber, null, out muxlsbs[1]);
+        if (muxsplit[0].Length > 1) byte.TryParse(muxsplit[0].Substring(2), System.Globalization.NumberStyles.HexNumber, null, out muxmsbs[0]);
+        if (muxsplit[1].Length > 1) byte.TryParse(muxsplit[1].Substring(2), System.Globalization.NumberStyles.HexNumber, null, out muxmsbs[1]);
       }
 
       byte[] bytes = new byte[split.GetUpperBound(0) + 1];
@@ -153,7 +153,7 @@ namespace deGenerator
       hsyncplacement >>= 6;
 
       // The top three bits of msb byte 0 are shifted to bits 10 to 12 of the hsync placement.
-      ushort hsyncplacementmsb = (ushort)(muxlsbs[0] & 0xe0);
+      ushort hsyncplacementmsb = (ushort)(muxmsbs[0] & 0xe0);
 
       hsyncplacementmsb <<= 5;
       hsyncplacement += hsyncplacementmsb;
