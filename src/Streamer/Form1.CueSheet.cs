@@ -299,7 +299,7 @@ namespace Streamer {
       start_time[8] = Convert.ToByte(offset4800ths);
       // Bits 5-6 of the hour byte carry the frame-rate type from the combo box index. The hour
       // itself keeps only its low 5 bits.
-      start_time[4] = (byte)(((int)comboBoxMidiTcType.SelectedIndex << 5) | (start_time[4] & (0x1f)));
+      start_time[4] = (byte)((comboBoxMidiTcType.SelectedIndex << 5) | (start_time[4] & (0x1f)));
       bw.Write(start_time);
 
       // Write tempo

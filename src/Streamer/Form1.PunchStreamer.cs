@@ -107,9 +107,8 @@ namespace Streamer
             // The end bar comes first, so it lands in the top 3 bits (12-14) and streamer 0 in
             // bits 0-2. streamerFromString decodes the same layout from the low end.
             PictureBox[] boxes = { pictureBoxEndBar, pictureBoxStreamer3, pictureBoxStreamer2, pictureBoxStreamer1, pictureBoxStreamer0 };
-            int Transparency = System.Convert.ToInt32(trackBarTransparency.Value);
-            int BobblerMask = System.Convert.ToInt32(trackBarStreamerBottomMask.Value);
-            int w = System.Convert.ToInt32(trackBarWidth.Value);
+            int Transparency = trackBarTransparency.Value;
+            int w = trackBarWidth.Value;
             double d = System.Convert.ToDouble(numericUpDownDuration.Value);
             // Converts seconds to frames at 50 per second. Example: 1.5 becomes 75. Math.Round
             // rounds halves to even, so 0.01 (0.5 frame) becomes 0.
@@ -134,9 +133,9 @@ namespace Streamer
             d = System.Convert.ToDouble(numericUpDownDelay.Value);
             d *= 50;
             int delay = System.Convert.ToInt32(Math.Round(d, 0));
-            int uMask = System.Convert.ToInt32(trackBarStreamerMask.Value);
+            int uMask = trackBarStreamerMask.Value;
             // Bottom mask is sent inverted (255 - value). streamerFromString undoes it.
-            int uBottomMask = 255 - System.Convert.ToInt32(trackBarStreamerBottomMask.Value);
+            int uBottomMask = 255 - trackBarStreamerBottomMask.Value;
             // The literal 0 is field 3, which streamerFromString skips.
             String str = String.Format("C {0:x} {1:x} 0 {2:x} {3:x} {4:x} {5:x} {6:x}\r\n", color, w, rBarDurationFrames, delay, uMask, uBottomMask, Transparency);
             byte[] arrSendByte = System.Text.Encoding.UTF8.GetBytes(str);

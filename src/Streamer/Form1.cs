@@ -327,7 +327,7 @@ namespace Streamer
         void initPictureBoxBars()
         {
             Bitmap outbmp = new Bitmap(160, 20);
-            Graphics graphics = Graphics.FromImage((Image)outbmp);
+            Graphics graphics = Graphics.FromImage(outbmp);
             for (int i = 0; i < 8; i++)
             {
                 int r = ((i & 2) == 2) ? 1 : 0;
@@ -342,7 +342,7 @@ namespace Streamer
                 aBrush.Dispose();
             }
             graphics.Dispose();
-            pictureBoxBars.Image = (Image)outbmp;
+            pictureBoxBars.Image = outbmp;
             pictureBoxBars.Width = outbmp.Width;
             pictureBoxBars.Height = outbmp.Height;
             pictureBoxBars.Refresh();
@@ -702,7 +702,7 @@ namespace Streamer
                     comboBoxLtcForeground.SelectedIndex = param4 & 7;
                     comboBoxLtcBackground.SelectedIndex = param4 >> 4;
                     checkBoxLtcVisible.Checked = (param1 & 128) == 128;
-                    numericUpDownLtcSize.Value = (decimal)(param1 & 7);
+                    numericUpDownLtcSize.Value = param1 & 7;
                     param2 *= 8;    //multiply by 8 since x location is multiple of 8
                     param2 *= pictureBoxPunch.Width;
                     param2 += 960;
@@ -738,7 +738,7 @@ namespace Streamer
                     comboBoxForegroundText.SelectedIndex = param4 & 7;
                     comboBoxBackgroundText.SelectedIndex = param4 >> 4;
                     // The text size is only 2 bits (0..3), unlike the LTC size.
-                    numericUpDownSizeText.Value = (decimal)(param1 & 3);
+                    numericUpDownSizeText.Value = param1 & 3;
                     param2 *= 8;    //multiply by 8 since x location is multiple of 8
                     param2 *= pictureBoxPunch.Width;
                     param2 += 960;

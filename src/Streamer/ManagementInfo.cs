@@ -28,17 +28,12 @@ namespace Streamer
         entity = (ManagementObject)collEnum.Current;
         string entityInfo = entity.ToString();
 
-        string name = entity.GetPropertyValue("Name")?.ToString();
         if (entityInfo.Contains("FTDIBUS"))
         {
           entityInfo = entity.GetPropertyValue("Name").ToString();
-          string s = "(";
-          string t = ")";
-          string i = entityInfo;
-          string[] result;
           // Split on both brackets makes element 1 the text inside the first "(...)"; a name
           // without brackets has no element 1 and throws.
-          result = i.Split(s[0], t[0]);
+          string[] result = entityInfo.Split('(', ')');
 
           list.Add(result[1]);
         }
@@ -73,13 +68,8 @@ namespace Streamer
 
         if (entityInfo.Contains("ESU-400"))
         {
-          PropertyDataCollection moCollection1 = entity.Properties;
           entityInfo = (string)entity.GetPropertyValue("Name");
-          string s = "(";
-          string t = ")";
-          string i = entityInfo;
-          string[] result;
-          result = i.Split(s[0], t[0]);
+          string[] result = entityInfo.Split('(', ')');
 
           list.Add(result[1]);
         }
@@ -108,11 +98,7 @@ namespace Streamer
         if (entityInfo.Contains("FTDIBUS"))
         {
           entityInfo = entity.GetPropertyValue("Name").ToString();
-          string s = "(";
-          string t = ")";
-          string i = entityInfo;
-          string[] result;
-          result = i.Split(s[0], t[0]);
+          string[] result = entityInfo.Split('(', ')');
 
           list.Add(result[1]);
         }

@@ -412,7 +412,7 @@ namespace Streamer
         {
             byte PACKET_HEAD = 0xf0;
             byte[] rxBuff = new byte[0];
-            byte[] txBuff = null; ;
+            byte[] txBuff = null;
             string sText = "";
 
             while (true)
